@@ -12,7 +12,7 @@ using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 
-using mtenClass;
+using velvetixClass;
 
 namespace AutoReport
 {

@@ -2,7 +2,7 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.AdvTree;
 using HwpObjectLib;
-using mtenClass;
+using velvetixClass;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -26,7 +26,7 @@ namespace AutoReport
         /// <summary>
         /// 법령 XML 데이터
         /// </summary>
-        private mtenClass.clsMXml.doc_root _dcXml;
+        private velvetixClass.clsMXml.doc_root _dcXml;
 
         /// <summary>
         /// 부칙 줄 목록 (노드아이디:내용)
@@ -1817,7 +1817,7 @@ namespace AutoReport
                     string _byulNode = node.SelectSingleNode("별표제목").InnerText.Trim();
 
                     string tmpFilePath = clsMCommon.FileDownLoadToPcMsg(_byulUrl, false);
-                    mtenClass.clsExtMHwp.GetPos(axHwpCtrl_0, ref _axHwpMain_pos, true);
+                    velvetixClass.clsExtMHwp.GetPos(axHwpCtrl_0, ref _axHwpMain_pos, true);
                     if (tmpFilePath != string.Empty)
                     {
                         clsExtMHwp.MoveLastPage(axHwpCtrl_0);
@@ -2926,7 +2926,7 @@ namespace AutoReport
         private void FrmLawPrt_FormClosed(object sender, FormClosedEventArgs e)
         {
             // The HWP controls on this form are disposed when it closes.
-            mtenClass.clsMCommon.DisposeHwpCtrl(this);
+            velvetixClass.clsMCommon.DisposeHwpCtrl(this);
         }
 
 

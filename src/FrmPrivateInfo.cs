@@ -1,7 +1,7 @@
 namespace AutoReport
 {
     using DevComponents.DotNetBar;
-    using mtenClass;
+    using velvetixClass;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

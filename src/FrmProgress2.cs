@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using mtenClass;
+using velvetixClass;
 
 using System.Drawing.Drawing2D;
 using DevComponents.DotNetBar;
@@ -25,9 +25,9 @@ namespace AutoReport
         {
             try
             {
-                // Every public method does nothing while PathDefaults.workMsg is false, and each
+                // Every public method does nothing while clsMDef.workMsg is false, and each
                 // swallows exceptions, so the progress display cannot stop the work.
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return;
 
                 _bShow = false;
@@ -43,7 +43,7 @@ namespace AutoReport
         {
             try
             {
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return;
 
                 panelEx1.Text = PanelText + sText;
@@ -68,7 +68,7 @@ namespace AutoReport
         {
             try
             {
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return ;
 
                 //mVal : 갯수
@@ -86,7 +86,7 @@ namespace AutoReport
         {
             try
             {
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return ;
 
                 progressBarX1.PerformStep();//진행메세지를 보여줌  
@@ -103,7 +103,7 @@ namespace AutoReport
         {
             try
             {
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return;
 
                 this.Hide();
@@ -117,7 +117,7 @@ namespace AutoReport
         {
             try
             {
-                if (!PathDefaults.workMsg)
+                if (!clsMDef.workMsg)
                     return;
 
                 if (_bShow)

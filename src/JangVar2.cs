@@ -96,7 +96,7 @@ namespace AutoReport
                 clsWin.getHwpVersion();
                 clsCommon.make_dtJun(clsDef.dtJun);
                 clsMDef.logFile = String.Format(@"{0}\mten\log\", clsDef.velvetixDrive) + "AutoReport_" + DateTime.Now.Year.ToString().PadLeft(4, '0') + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0') + ".log";
-                Program._fProc.ShowForm(clsDef.ProgLoadingText);
+                Program._fProc.showForm(clsDef.ProgLoadingText);
                 clsDef.ProcessEndExeName = String.Format(@"{0}\mten\exe\ProcessEnd.exe", clsDef.velvetixDrive); //c:\velvetix\exe
                 _VelvetixFolder = String.Format(@"{0}\mten\",clsDef.velvetixDrive);
                 _VelvetixExeFolder = String.Format(@"{0}\mten\exe", clsDef.velvetixDrive);
@@ -140,7 +140,7 @@ namespace AutoReport
 
                 if(clsDef.configXml.Equals(""))
                 {
-                    Program._fProc.HideForm();
+                    Program._fProc.hideForm();
                     clsMCommon.WMsg("config 파일을 읽지 못했습니다.!", "InitProgram");
                     System.Environment.Exit(0);
                 }
@@ -195,7 +195,7 @@ namespace AutoReport
             finally
             {
                 
-                Program._fProc.HideForm();
+                Program._fProc.hideForm();
             }
         }
         //서버에서 lkrms 파일을 다운로드 처리 작업을 수행한다.

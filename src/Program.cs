@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using mtenClass;
+using velvetixClass;
 namespace AutoReport
 {
     internal static class Program
@@ -11,7 +11,7 @@ namespace AutoReport
         /// Static initializers create both progress forms before Main's first statement runs, so
         /// before the DPI mode or visual styles are set.
         /// </summary>
-        internal static FrmProgress _fProc = new FrmProgress();
+        internal static FrmProgress2 _fProc = new FrmProgress2();
         internal static FrmProgress2 progress = new FrmProgress2();
         [STAThread]
         static void Main(string[] args)
@@ -22,45 +22,45 @@ namespace AutoReport
             {
                 // DPI Process
                 clsDpi.SetProcessDpiAwareness((int)clsDpi.DpiAwareness.None);
-                AppDefaults.SetProcessDpiAwareness = true;
+                clsDef.SetProcessDpiAwareness = true;
             }
             catch (Exception)
             {
-                AppDefaults.SetProcessDpiAwareness = false;
+                clsDef.SetProcessDpiAwareness = false;
             }
             Application.EnableVisualStyles();
             var cwd = new System.IO.DirectoryInfo(Application.StartupPath);
             // The drive name loses its separator, e.g. a start path under "D:\" gives "D:".
-            AppDefaults.mtenDrive = cwd.Root.Name.Replace("\\", "").Replace("/", "");
+            clsDef.velvetixDrive = cwd.Root.Name.Replace("\\", "").Replace("/", "");
             // Any start path containing "Debug" sets the drive to "c:" and later replaces args[0]
             // with "AutoReport".
             if (Application.StartupPath.Contains("Debug"))
             {
-                PathDefaults.debug = true;
-                AppDefaults.mtenDrive = "c:";
+                clsMDef.debug = true;
+                clsDef.velvetixDrive = "c:";
             }
-            var tmp = mtenClass.clsMCommon.ReadFile("c:\\appdir\\allabex.txt");
-            if (tmp == "1") AppDefaults.allabex = true;
+            var tmp = velvetixClass.clsMCommon.ReadFile("c:\\appdir\\allabex.txt");
+            if (tmp == "1") clsDef.allabex = true;
             clsFirst.InitProgram();
-            if (PathDefaults.MSG_SHOW)
+            if (clsMDef.MSG_SHOW)
             {
                 MessageBox.Show(args.Length > 0 ? args[0] : "", "args[0]");
-                MessageBox.Show(AppDefaults.SubJob, "clsDef.SubJob");
+                MessageBox.Show(clsDef.SubJob, "clsDef.SubJob");
             }
             // With no argument no window opens, even when SubJob is set; only the warning shows
             // before shutdown.
             if (args.Length == 0)
             {
-                mtenClass.clsMCommon.WMsg("잘못된 접근입니다.", "실행불가");
+                velvetixClass.clsMCommon.WMsg("잘못된 접근입니다.", "실행불가");
             }
             else
             {
-                if (PathDefaults.debug)
+                if (clsMDef.debug)
                     args[0] = "AutoReport";
                 // A configured SubJob takes precedence over the argument; args[0] picks the window
                 // only when SubJob is empty. An unmatched argument opens nothing and goes straight
                 // to shutdown.
-                if (AppDefaults.SubJob == "")
+                if (clsDef.SubJob == "")
                 {
                     if (args[0].Equals("AutoReport"))
                     {
@@ -72,52 +72,52 @@ namespace AutoReport
                     }
                     else if (args[0].Equals("test1360"))
                     {
-                        PathDefaults.debug = true;
+                        clsMDef.debug = true;
                         Application.Run(new FrmLawPrt());
                     }
                 }
-                else if (AppDefaults.SubJob == "LawPrt")
+                else if (clsDef.SubJob == "LawPrt")
                 {
                     Application.Run(new FrmLawPrt());
                 }
-                else if (AppDefaults.SubJob == "ToPdf")
+                else if (clsDef.SubJob == "ToPdf")
                 {
                     Application.Run(new FrmToPdf());
                 }
-                else if (AppDefaults.SubJob == "FrmHtmlToHwp")
+                else if (clsDef.SubJob == "FrmHtmlToHwp")
                 {
                     Application.Run(new FrmHtmlToHwp());
                 }
-                else if (AppDefaults.SubJob == "BYUL")
+                else if (clsDef.SubJob == "BYUL")
                 {
                     // "BYUL" opens the same form as "LawPrt", and "FrmEvvitroConsult" the same as
                     // "FrmEvvitroLaw".
                     Application.Run(new FrmLawPrt());
                 }
-                else if (AppDefaults.SubJob == "fileUpdate")
+                else if (clsDef.SubJob == "fileUpdate")
                 {
                     Application.Run(new FrmfileUpdate());
                 }
-                else if (AppDefaults.SubJob.Equals("FrmEvvitroLaw"))
+                else if (clsDef.SubJob.Equals("FrmEvvitroLaw"))
                 {
                     Application.Run(new FrmEvvitroLaw());
                 }
-                else if (AppDefaults.SubJob.Equals("FrmEvvitroConsult"))
+                else if (clsDef.SubJob.Equals("FrmEvvitroConsult"))
                 {
                     Application.Run(new FrmEvvitroLaw());
                 }
-                else if (AppDefaults.SubJob.Equals("FrmAutoFill"))
+                else if (clsDef.SubJob.Equals("FrmAutoFill"))
                 {
-                    Application.Run(new FrmAutoFill());
+                    Application.Run(new FrmfileUpdate());
                 }
                 else
                 {
-                    MessageBox.Show("clsDef.SubJob =\r" + AppDefaults.SubJob, "clsDef.SubJob 오류");
+                    MessageBox.Show("clsDef.SubJob =\r" + clsDef.SubJob, "clsDef.SubJob 오류");
                 }
             }
             // Application.Run blocks until the chosen window closes, so this cleanup runs only
             // after the work ends.
-            mtenClass.clsMCommon.ProcessEnd(AppDefaults.ProcessEndExeName, AppDefaults.WinTitle,
+            velvetixClass.clsMCommon.ProcessEnd(clsDef.ProcessEndExeName, clsDef.WinTitle,
                 Application.ProductName + ".vshost");
             Environment.Exit(0); // 프로그램 종료 처리
             Application.Exit();

@@ -103,9 +103,8 @@ namespace AutoReport
         {
             try
             {
-                IHwpObject vHwp = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                    new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
-                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) vHwp = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                IHwpObject vHwp = new HwpObject(); //family 2014 이상
+                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) vHwp = new HwpObject();
                 hwpSerial += 1;
                 vHwp.XHwpWindows.Active_XHwpWindow.Visible = nvisible;
                 registerModule(vHwp);
@@ -120,8 +119,7 @@ namespace AutoReport
         {
             try
             {
-                IHwpObject vHwp = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                    new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
+                IHwpObject vHwp = new HwpObject(); //family 2014 이상
                 vHwp.XHwpWindows.Active_XHwpWindow.Visible = 0;
                 // The version is also copied into the shared class so other code reads the same
                 // value.
@@ -268,10 +266,9 @@ namespace AutoReport
                 Program.progress.setBarVal(15, 0);
                 Program.progress.perform();
                 hwpSerial += 1;
-                hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                    new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
+                hwpA.axHwpCtrl1 = new HwpObject(); //family 2014 이상
                 Program.progress.perform();
-                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = new HwpObject();
                 Program.progress.perform();
                 registerModule(hwpA.axHwpCtrl1);
                 Program.progress.perform();
@@ -331,10 +328,9 @@ namespace AutoReport
                 Program.progress.setBarVal(15, 0);
                 Program.progress.perform();
                 hwpSerial += 1;
-                hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                    new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
+                hwpA.axHwpCtrl1 = new HwpObject(); //family 2014 이상
                 Program.progress.perform();
-                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = new HwpObject();
                 Program.progress.perform();
                 registerModule(hwpA.axHwpCtrl1);
                 Program.progress.perform();
@@ -382,9 +378,8 @@ namespace AutoReport
             try
             {
                 hwpSerial += 1;
-                IHwpObject vHwp = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                    new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
-                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) vHwp = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                IHwpObject vHwp = new HwpObject(); //family 2014 이상
+                if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) vHwp = new HwpObject();
                 registerModule(vHwp);
                 vHwp.XHwpWindows.Active_XHwpWindow.Visible = 1;
                 vHwp.XHwpWindows.Active_XHwpWindow.Width = 800;
@@ -514,9 +509,8 @@ namespace AutoReport
                 if (hwpA.axHwpCtrl1 == null)
                 {
                     hwpSerial += 1;
-                    hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                        new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
-                    if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                    hwpA.axHwpCtrl1 = new HwpObject(); //family 2014 이상
+                    if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = new HwpObject();
                     registerModule(hwpA.axHwpCtrl1);
                     hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Visible = 0;
                     String sTitle = hwpTitle + hwpSerial;
@@ -620,9 +614,8 @@ namespace AutoReport
                 if (hwpA.axHwpCtrl1 == null)
                 {
                     hwpSerial += 1;
-                    hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(
-                        new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6"))); //family 2014 이상
-                    if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = (HwpObject)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("2291CF00-64A1-4877-A9B4-68CFE89612D6")));
+                    hwpA.axHwpCtrl1 = new HwpObject(); //family 2014 이상
+                    if (hwpCurVersion4auto.StartsWith(clsWin.hwpVersion.v2024)) hwpA.axHwpCtrl1 = new HwpObject();
                     registerModule(hwpA.axHwpCtrl1);
                     hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Visible = 1;
                     hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Width = 800;
