@@ -584,6 +584,7 @@ namespace AutoReport
                 if ((serverFile_fileInfo.Extension.ToLower() == ".hwp") || (serverFile_fileInfo.Extension.ToLower() == ".hwpx"))
                 {
                     hwp1.axHwpCtrl1.Open(this.advTree2.SelectedNode.Tag.ToString());
+                    panel1.BringToFront();
                 }
                 else if (serverFile_fileInfo.Extension.ToLower() == ".pdf")
                 {
@@ -975,9 +976,7 @@ namespace AutoReport
                                     clsExtMHwp.MoveLastPage(axHwpCtrl3);
                                     clsExtMHwp.BreakLine(axHwpCtrl3);
                                     clsExtMHwp.InsertText(axHwpCtrl3, "(검토의견)\r\r");
-                                    // The style is applied to hwp1, not to the template being
-                                    // built.
-                                    clsExtMHwp.StyleEx(hwp1.axHwpCtrl1, 9);
+                                    clsExtMHwp.StyleEx(axHwpCtrl3, 9);
                                     Application.DoEvents();
                                 }
                             }
@@ -1298,7 +1297,7 @@ namespace AutoReport
         {
             // The opinion is copied into a separate control and saved from there, so hwp2 keeps
             // its own document and path.
-            ExtensionMethods.copyHwp(hwp2.axHwpCtrl1, axHwpCtrl4Save, true);
+            ExtensionMethods.copyHwp(hwp2.axHwpCtrl1, axHwpCtrl4Save, false);
             ExtensionMethods.hwpSave(axHwpCtrl4Save, _viewfilename);
         }
 
@@ -1369,6 +1368,7 @@ namespace AutoReport
                 // 16711680, and pure red gives 255.
                 int nColor = Convert.ToInt32(c.R) + Convert.ToInt32(c.G) * 256 + Convert.ToInt32(c.B) * 256 * 256;
                 string rgb = c.R.ToString() + ":" + c.G.ToString() + ":" + c.B.ToString();
+                SetColor(nColor);
             }
             
         }

@@ -155,6 +155,7 @@ namespace AutoReport
             this.panel1.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
             this.panel1.Style.GradientAngle = 90;
             this.panel1.TabIndex = 0;
+            this.panel1.Resize += new System.EventHandler(this.panel1_Resize);
             // 
             // panelEx2
             // 

@@ -924,7 +924,7 @@ namespace AutoReport
                                             if (sImageName != string.Empty)
                                             {
                                                 /// 항 번호 이미지는 다음 줄 앞에 붙인다
-                                                if (clsDef._sHang.IndexOf(sImageName) > 0)
+                                                if (clsDef._sHang.IndexOf(sImageName) >= 0)
                                                 {
                                                     sHangPrefix = sImageName + " ";
                                                 }

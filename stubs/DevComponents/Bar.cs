@@ -51,7 +51,11 @@ namespace DevComponents.DotNetBar
         public string Name { get; set; }
         public bool ThemeAware { get; set; }
         public string Text { get { return Host.Text; } set { Host.Text = value; } }
-        public bool Visible { get { return Host.Available; } set { Host.Available = value; } }
+        public bool Visible
+        {
+            get { return Host.Available; }
+            set { Host.Available = value; if (Host is ToolStripControlHost) ((ToolStripControlHost)Host).Control.Visible = value; } // Mono leaves a hidden item's control shown
+        }
         public bool Enabled { get { return Host.Enabled; } set { Host.Enabled = value; } }
         public Color ForeColor { get { return Host.ForeColor; } set { Host.ForeColor = value; } }
         public Color BackColor { get { return Host.BackColor; } set { Host.BackColor = value; } }
@@ -79,7 +83,7 @@ namespace DevComponents.DotNetBar
 
     public class CheckBoxItem : BaseItem
     {
-        public CheckBoxItem() : base(new ToolStripControlHost(new CheckBox { BackColor = Color.Transparent })) { }
+        public CheckBoxItem() : base(new ToolStripControlHost(new CheckBox())) { }
         public bool Checked { get { return ((CheckBox)((ToolStripControlHost)Host).Control).Checked; } set { ((CheckBox)((ToolStripControlHost)Host).Control).Checked = value; } }
     }
 

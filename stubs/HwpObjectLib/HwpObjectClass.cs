@@ -17,27 +17,30 @@ namespace HwpObjectLib
     class Mark
     {
         public int S, E; public string Field, Pic; public Dictionary<string, string> Cs;
-        public Mark Copy(int d) { return new Mark { S = S + d, E = E + d, Field = Field, Pic = Pic, Cs = Cs }; }
+        public Mark Copy() { return new Mark { S = S, E = E, Field = Field, Pic = Pic, Cs = Cs }; }
     }
 
     class Para
     {
         public StringBuilder T = new StringBuilder(); public int Style; public List<Mark> M = new List<Mark>();
         public int Len { get { return T.Length; } }
-        public Para Clone() { var p = new Para { Style = Style }; p.T.Append(T); p.M = M.Select(m => m.Copy(0)).ToList(); return p; }
-        public void Insert(int pos, Para src)
+        public Para Clone() { var p = new Para { Style = Style }; p.T.Append(T); p.M = M.Select(m => m.Copy()).ToList(); return p; }
+        // after: empty fields at pos that lie after the caret
+        bool After(Mark m, int pos, List<Mark> after) { return m.S > pos || (m.S == pos && (m.E > pos || (after != null && after.Contains(m)))); }
+        public void Insert(int pos, Para src, List<Mark> after = null)
         {
-            int n = src.Len;
-            foreach (var m in M) { if (m.S >= pos) { m.S += n; m.E += n; } else if (m.E > pos) m.E += n; }
+            int n = src.Len, at = after == null ? -1 : M.FindIndex(after.Contains);
+            foreach (var m in M) { if (After(m, pos, after)) { m.S += n; m.E += n; } else if (m.E > pos) m.E += n; }
             T.Insert(pos, src.T.ToString());
-            M.AddRange(src.M.Select(m => m.Copy(pos)));
+            foreach (var m in src.M) { m.S += pos; m.E += pos; }
+            M.InsertRange(at < 0 ? M.Count : at, src.M);
         }
-        public Para Split(int pos)
+        public Para Split(int pos, List<Mark> after = null)
         {
             var r = new Para { Style = Style };
             r.T.Append(T.ToString(pos, Len - pos)); T.Length = pos;
             foreach (var m in M.ToList())
-                if (m.S > pos || (m.S == pos && m.E > pos)) { M.Remove(m); r.M.Add(m.Copy(-pos)); }
+                if (After(m, pos, after)) { M.Remove(m); m.S -= pos; m.E -= pos; r.M.Add(m); }
                 else if (m.E > pos) { if (m.Cs != null) r.M.Add(new Mark { E = m.E - pos, Cs = m.Cs }); m.E = pos; }
             return r;
         }
@@ -83,7 +86,7 @@ namespace HwpObjectLib
 
     class HwpWindow : Form, IXHwpWindow
     {
-        public long Id; public TextBox Box = new TextBox { Multiline = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, HideSelection = false };
+        public long Id; public TextBox Box = new TextBox { Multiline = true, ReadOnly = true, BackColor = Color.White, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Both, HideSelection = false };
         public HwpWindow() { Size = new Size(800, 600); Controls.Add(Box); }
         int IXHwpWindow.Visible { set { Visible = value != 0; } }
         int IXHwpWindow.Width { set { Width = value; } }
@@ -102,7 +105,8 @@ namespace HwpObjectLib
         static List<HwpWindow> wins = new List<HwpWindow>();
 
         List<Para> P = new List<Para> { new Para() };
-        int cp, cpos, sp, spos, ep, epos; bool sel;
+        int cp, cpos, sp, spos, ep, epos, acp = -1, acpos; bool sel;
+        List<Mark> ac;
         Queue<KeyValuePair<int, string>> scan;
         HwpWindow win = new HwpWindow();
 
@@ -261,7 +265,7 @@ namespace HwpObjectLib
             for (int i = a; i <= b; i++)
             {
                 var p = P[i].Clone();
-                if (i == b) p.Split(bpos);
+                if (i == b) p.Split(bpos, p.M.Where(m => m.S == bpos && m.E == bpos).ToList());
                 r.Add(i == a ? p.Split(apos) : p);
             }
             return r;
@@ -270,13 +274,17 @@ namespace HwpObjectLib
         void InsertParas(List<Para> d)
         {
             if (sel) DeleteSel();
-            var cur = P[cp];
-            if (d.Count == 1) { cur.Insert(cpos, d[0]); cpos += d[0].Len; Changed(); return; }
-            var tail = cur.Split(cpos);
-            if (cur.Len == 0) cur.Style = d[0].Style;
-            cur.Insert(cur.Len, d[0]);
-            P.InsertRange(cp + 1, d.Skip(1).Select(p => p.Clone()));
-            cp += d.Count - 1; cpos = P[cp].Len; P[cp].Insert(cpos, tail);
+            var cur = P[cp]; var after = acp == cp && acpos == cpos ? ac : null;
+            if (d.Count == 1) cur.Insert(cpos, d[0], after);
+            else
+            {
+                var tail = cur.Split(cpos, after);
+                if (cur.Len == 0) cur.Style = d[0].Style;
+                cur.Insert(cur.Len, d[0]);
+                P.InsertRange(cp + 1, d.Skip(1).Select(p => p.Clone()));
+                cp += d.Count - 1; cpos = 0; P[cp].Insert(P[cp].Len, tail);
+            }
+            cpos += d.Last().Len; acp = cp; acpos = cpos; ac = after;
             Changed();
         }
 
@@ -321,7 +329,7 @@ namespace HwpObjectLib
 
         public bool MovePos(object moveID, object Para = null, object pos = null)
         {
-            sel = false;
+            sel = false; ac = null;
             switch (Convert.ToInt32(moveID))
             {
                 case 2: cp = cpos = 0; return true;
@@ -333,7 +341,7 @@ namespace HwpObjectLib
         }
 
         public void GetPos(out int List, out int Para, out int pos) { List = 0; Para = cp; pos = cpos; }
-        public bool SetPos(int List, int Para, int pos) { if (!Valid(Para, pos)) return false; sel = false; cp = Para; cpos = pos; return true; }
+        public bool SetPos(int List, int Para, int pos) { if (!Valid(Para, pos)) return false; sel = false; ac = null; cp = Para; cpos = pos; return true; }
         public bool SelectText(int spara, int spos, int epara, int epos)
         {
             if (!Valid(spara, spos) || !Valid(epara, epos)) return false;
@@ -385,9 +393,10 @@ namespace HwpObjectLib
             foreach (var kv in Fields(Field))
             {
                 var m = kv.Value; int s = m.S; var np = new Para(); np.T.Append(v);
+                if (kv.Key == P[cp] && cpos > s) cpos = cpos >= m.E ? cpos + v.Length - (m.E - s) : s;
                 kv.Key.Remove(m.S, m.E); kv.Key.Insert(s, np); m.S = s; m.E = s + v.Length;
             }
-            Changed();
+            sel = false; Changed();
         }
 
         public bool MoveToField(string Field, bool Text, bool start, bool select)
@@ -395,7 +404,12 @@ namespace HwpObjectLib
             var kv = Fields(Field).FirstOrDefault(); if (kv.Key == null) return false;
             int i = P.IndexOf(kv.Key);
             if (select) Select(i, kv.Value.S, i, kv.Value.E);
-            else { sel = false; cp = i; cpos = start ? kv.Value.S : kv.Value.E; }
+            else
+            {
+                var m = kv.Value; sel = false; cp = acp = i; cpos = acpos = start ? m.S : m.E;
+                var es = kv.Key.M.Where(x => x.Field != null && x.S == cpos && x.E == cpos).ToList(); int k = es.IndexOf(m);
+                ac = es.Skip(start ? (k < 0 ? es.Count : k) : k + 1).ToList();
+            }
             return true;
         }
 
@@ -419,7 +433,10 @@ namespace HwpObjectLib
         public void InsertPicture(string Path, object Embedded, object sizeoption, object Reverse, object watermark, object Effect, object Width, object Height)
         {
             var p = new Para(); p.T.Append('\uFFFC'); p.M.Add(new Mark { E = 1, Pic = Path });
+            bool s = sel; int a = sp, apos = spos, b = ep, bpos = epos;
+            if (s) { sel = false; cp = a; cpos = apos; }
             InsertParas(new List<Para> { p });
+            if (s) Select(a, apos + 1, b, b == a ? bpos + 1 : bpos);
         }
 
         public object CreateAction(string actidstr) { return new HwpAction { H = this, Name = actidstr }; }
@@ -436,7 +453,7 @@ namespace HwpObjectLib
                     var fp = new Para(); fp.M.Add(new Mark { Field = s.Str("TemplateName") });
                     InsertParas(new List<Para> { fp }); return true;
                 case "Style":
-                    int a = sel ? sp : cp, b = sel ? ep : cp;
+                    int a = sel ? sp : cp, b = !sel ? cp : epos == 0 && ep > sp ? ep - 1 : ep;
                     for (int i = a; i <= b; i++) P[i].Style = Convert.ToInt32(s.Item("Apply"));
                     return true;
                 case "CharShape":

@@ -1,0 +1,80 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Xunit;
+
+namespace AutoReport.Tests
+{
+    public class PrivateInfoTests
+    {
+        // Answers the password prompt of 보호처리 with the password, or cancels it when null.
+        static void Password(string pw) => Harness.Dialog = f =>
+        {
+            if (f.Text != "개인정보 보호") return false;
+            if (pw != null) f.Controls.OfType<TextBox>().First().Text = pw;
+            f.Controls.OfType<Button>().First(b => b.Text == (pw != null ? "OK" : "Cancel")).PerformClick();
+            return true;
+        };
+
+        static string Doc(Form f) => (string)((clsWin.hwpAuto)Harness.Field(f, "hwp1")).axHwpCtrl1.GetTextFile("HWP", "");
+
+        [Fact]
+        public void ProtectMasksTypedStringsAndRegistrationNumberAndSavesToServer()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.Start("PrivateInfo-write.xml");
+                File.Delete(Harness.Saved("privateinfo.hwp"));
+                var f = Harness.Show(new FrmPrivateInfo());
+                Harness.Click(f, "buttonItem_refresh_Click");
+                ((TextBoxItem)Harness.Field(f, "textBoxItem1")).Text = " 홍길동;010-1234-5678 ";
+                Password("pw1234");
+                Harness.Click(f, "buttonItem_boho_Click");
+                Harness.Click(f, "buttonItem_saveToServer_Click");
+                Harness.Pump(() => Harness.Messages.Count > 0, 5000);
+                f.Close();
+                string saved = File.ReadAllText(Harness.Saved("privateinfo.hwp"));
+                Assert.Contains("성명: ***<", saved);
+                Assert.Contains("주민등록번호: ******-*******<", saved);
+                Assert.Contains("연락처: ***-****-****<", saved);
+                Assert.Equal(new[] { "파일 저장 완료" }, Harness.Messages);
+            });
+        }
+
+        [Fact]
+        public void CancelledPasswordLeavesDocumentUnchanged()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.Start("PrivateInfo.xml");
+                var f = Harness.Show(new FrmPrivateInfo());
+                string before = Doc(f);
+                ((TextBoxItem)Harness.Field(f, "textBoxItem1")).Text = "홍길동";
+                Password(null);
+                Harness.Click(f, "buttonItem_boho_Click");
+                string after = Doc(f);
+                f.Close();
+                Assert.Contains("900101-1234567", before);
+                Assert.Equal(before, after);
+            });
+        }
+
+        [Fact]
+        public void ReportEditorSavesUnderServerFileNameFromRuleFile()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.Start("AutoReport.xml");
+                File.Delete(Harness.Saved("R1001.hwp"));
+                var f = Harness.Show(new FrmActiveHwp());
+                Harness.Click(f, "buttonItem_saveToServer_Click");
+                Harness.Pump(() => Harness.Messages.Count > 0, 5000);
+                f.Close();
+                Assert.Contains("업무 보고서", File.ReadAllText(Harness.Saved("R1001.hwp")));
+                Assert.Equal("2001", File.ReadAllText(Harness.Saved("statehistoryid.txt")));
+                Assert.Equal(new[] { "파일 저장 완료" }, Harness.Messages);
+            });
+        }
+    }
+}
