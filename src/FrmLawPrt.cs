@@ -2911,6 +2911,7 @@ namespace AutoReport
                 Stream data = webClient.OpenRead(SURL);
                 StreamReader reader = new StreamReader(data, encd);
                 SXML = reader.ReadToEnd();
+                reader.Close();
                 SXML = SXML.Trim();
                 // The server returns the literal text "null" when nothing is found; it is treated
                 // as empty.

@@ -191,6 +191,7 @@ namespace AutoReport
                 Stream st = wc.OpenRead(url);
                 StreamReader sr = new StreamReader(st, Encoding.Default);
                 ret = sr.ReadToEnd(); //res은 int형이 아니라 string으로 받음
+                sr.Close();
                 
                 if (ret.Trim() == string.Empty)
                     ret = "GetID 오류";

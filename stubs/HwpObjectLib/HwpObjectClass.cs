@@ -447,7 +447,7 @@ namespace HwpObjectLib
             {
                 case "InsertText": InsertString(s.Str("Text")); return true;
                 case "InsertFile":
-                    try { var r = Read(File.ReadAllText(s.Str("FileName"), Encoding.UTF8), s.Str("FileFormat")); if (r == null) return false; InsertParas(r); return true; }
+                    try { var r = Read(File.ReadAllText(s.Str("FileName"), Encoding.UTF8), s.Str("FileFormat")); if (r == null) return false; if (Convert.ToInt32(s.Item("KeepSection")) == 1 && P[cp].Len > 0) InsertString("\r"); InsertParas(r); return true; }
                     catch (Exception) { return false; }
                 case "InsertFieldTemplate":
                     var fp = new Para(); fp.M.Add(new Mark { Field = s.Str("TemplateName") });

@@ -51,8 +51,11 @@ namespace AutoReport.Tests
             CopySite(FindSite(), Site, port);
             Directory.CreateDirectory(Path.Combine(Drive, "mten"));
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Server.exe") + "\" \"" + Site + "\" " + port) { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch { } };
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "Server.exe") + "\" \"" + Site + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+            server.BeginOutputReadLine();
+            EventHandler stop = (s, e) => { try { server.Kill(); } catch { } };
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             for (int i = 0; i < 100; i++)
             {
                 try { new WebClient().DownloadString(Url + "id"); break; } catch { Thread.Sleep(100); }
@@ -101,6 +104,7 @@ namespace AutoReport.Tests
             File.Copy(Path.Combine(Site, "meta", meta), Path.Combine(Drive, "mten", "metaXml.xml"), true);
             clsDef.velvetixDrive = Drive;
             clsMDef.debug = false;
+            clsDef.dtJun = new System.Data.DataTable(); // a new process starts with an empty table
             clsFirst.InitProgram();
         }
 

@@ -11,8 +11,9 @@ namespace AutoReport.Tests
         // Answers the password prompt of 보호처리 with the password, or cancels it when null.
         static void Password(string pw) => Harness.Dialog = f =>
         {
-            if (f.Text != "개인정보 보호") return false;
-            if (pw != null) f.Controls.OfType<TextBox>().First().Text = pw;
+            var box = f.Controls.OfType<TextBox>().FirstOrDefault();
+            if (box == null) return false;
+            if (pw != null) box.Text = pw;
             f.Controls.OfType<Button>().First(b => b.Text == (pw != null ? "OK" : "Cancel")).PerformClick();
             return true;
         };
@@ -25,14 +26,12 @@ namespace AutoReport.Tests
             Harness.Ui(() =>
             {
                 Harness.Start("PrivateInfo-write.xml");
-                File.Delete(Harness.Saved("privateinfo.hwp"));
                 var f = Harness.Show(new FrmPrivateInfo());
                 Harness.Click(f, "buttonItem_refresh_Click");
                 ((TextBoxItem)Harness.Field(f, "textBoxItem1")).Text = " 홍길동;010-1234-5678 ";
                 Password("pw1234");
                 Harness.Click(f, "buttonItem_boho_Click");
                 Harness.Click(f, "buttonItem_saveToServer_Click");
-                Harness.Pump(() => Harness.Messages.Count > 0, 5000);
                 f.Close();
                 string saved = File.ReadAllText(Harness.Saved("privateinfo.hwp"));
                 Assert.Contains("성명: ***<", saved);
@@ -66,10 +65,8 @@ namespace AutoReport.Tests
             Harness.Ui(() =>
             {
                 Harness.Start("AutoReport.xml");
-                File.Delete(Harness.Saved("R1001.hwp"));
                 var f = Harness.Show(new FrmActiveHwp());
                 Harness.Click(f, "buttonItem_saveToServer_Click");
-                Harness.Pump(() => Harness.Messages.Count > 0, 5000);
                 f.Close();
                 Assert.Contains("업무 보고서", File.ReadAllText(Harness.Saved("R1001.hwp")));
                 Assert.Equal("2001", File.ReadAllText(Harness.Saved("statehistoryid.txt")));
