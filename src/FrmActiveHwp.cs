@@ -32,11 +32,8 @@ namespace AutoReport
             hwp1 = clsWin.hwpAuto_make(panel1);
             string hwpFileUrls = clsMXml.GetValueFromXml(clsDef.metaXml, "HwpFileUrls", true);
             if (hwpFileUrls == string.Empty) return;
-            string localFileName = clsMCommon.FileDownLoadToPc(hwpFileUrls, true);
-            if (localFileName == string.Empty)
+            if (!hwp1.axHwpCtrl1.OpenServerHwp(hwpFileUrls))
                 clsMCommon.WMsg("파일을 다운로드 하지 못했습니다.\r" + hwpFileUrls, "파일다운로드 오류");
-            else
-                hwp1.axHwpCtrl1.open(localFileName);
         }
 
         private void FrmActiveHwp_FormClosed(object sender, FormClosedEventArgs e)

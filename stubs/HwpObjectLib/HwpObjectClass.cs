@@ -229,7 +229,7 @@ namespace HwpObjectLib
                     }
                 else r = Read(File.ReadAllText(filename, Encoding.UTF8), Format);
                 if (r == null) return false;
-                P = r.Count > 0 ? r : new List<Para> { new Para() }; cp = cpos = 0; sel = false; Changed();
+                SetDoc(r);
                 return true;
             }
             catch (Exception) { return false; }
@@ -244,7 +244,9 @@ namespace HwpObjectLib
             try { File.WriteAllText(Path, s, Encoding.UTF8); return true; } catch (Exception) { return false; }
         }
 
-        public void Clear(object option) { P = new List<Para> { new Para() }; cp = cpos = 0; sel = false; Changed(); }
+        public void Clear(object option) { SetDoc(new List<Para>()); }
+
+        void SetDoc(List<Para> r) { P = r.Count > 0 ? r : new List<Para> { new Para() }; cp = cpos = 0; sel = false; Changed(); }
 
         public object GetTextFile(string Format, string option)
         {
@@ -256,7 +258,7 @@ namespace HwpObjectLib
         {
             var r = Read(Convert.ToString(data), Format); if (r == null) return;
             if (option == "insertfile") InsertParas(r);
-            else { P = r; cp = cpos = 0; sel = false; Changed(); }
+            else SetDoc(r);
         }
 
         List<Para> Slice(int a, int apos, int b, int bpos)
