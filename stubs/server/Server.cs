@@ -53,7 +53,7 @@ static class Server
         string[] segs = Uri.UnescapeDataString(req.RawUrl.Split('?')[0]).Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
         string route = req.HttpMethod + " " + string.Join("/", segs);
         if (route == "GET id") return Encoding.ASCII.GetBytes(Interlocked.Increment(ref lastId).ToString());
-        if (route == "GET law") return ReadFile(Path.Combine(site, "law", req.QueryString["LawId"] + ".xml"), res);
+        if (route == "GET law") return ReadFile(Path.Combine(site, "law", req.QueryString["LawId"] + ".xml"), res) ?? Encoding.ASCII.GetBytes("null");
         if (route == "POST query") return Query(Parts(req));
         if (route == "POST save") return Save(Parts(req));
         if (route == "POST delete")

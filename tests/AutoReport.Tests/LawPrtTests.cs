@@ -133,7 +133,7 @@ namespace AutoReport.Tests
             {
                 var f = Open("LawPrt-statute.xml", "999999");
                 Assert.True(Harness.Pump(() => f.IsDisposed, 5000));
-                Assert.Contains("법령 데이터를 읽어오지 못했습니다.\r관리자에게 문의하세요.", Harness.Messages);
+                Assert.Equal(new[] { "법령 데이터를 읽어오지 못했습니다.\r관리자에게 문의하세요." }, Harness.Messages);
             });
         }
     }

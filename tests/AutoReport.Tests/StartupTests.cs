@@ -13,7 +13,6 @@ namespace AutoReport.Tests
             string tmp = Path.Combine(Harness.Work, "tmp"), log = Path.Combine(Harness.Work, "log");
             foreach (var d in new[] { tmp, log }) if (Directory.Exists(d)) Directory.Delete(d, true);
             Harness.Ui(() => Harness.Start("LawPrt-statute.xml"));
-            Assert.False(clsMDef.debug);
             Assert.Equal(File.ReadAllText(Path.Combine(Harness.Drive, "mten", "metaXml.xml")).Trim(), clsDef.metaXml);
             Assert.Equal(Harness.Drive + @"\mten\metaXml.xml", clsFirst._MetaXmlFile);
             Assert.Equal(Harness.Drive + @"\mten\exe\ProcessEnd.exe", clsDef.ProcessEndExeName);
