@@ -86,9 +86,8 @@ namespace AutoReport
                 // inf is re-pointed at the caller's fileName so the PDF gets the same base name.
                 // For "report.hwp", path3 is "<TmpPath>/report.pdf".
                 inf = new System.IO.FileInfo(fileName);
-                // Replace strips every occurrence of the extension text, not just the trailing
-                // one. "a.hwp.hwp" becomes "a".
-                string removefileExt = inf.Name.Replace(inf.Extension, "");
+                // Only the trailing extension is removed: "a.hwp.hwp" becomes "a.hwp".
+                string removefileExt = Path.GetFileNameWithoutExtension(inf.Name);
                 string path2 = System.IO.Path.Combine(velvetixClass.clsMDef.TmpPath, string.Format("{0}.pdf", clsCommon.GetRandomId()));
                 string path3 = System.IO.Path.Combine(velvetixClass.clsMDef.TmpPath, removefileExt+".pdf");
                 // The same control is saved a second time in PDF format. Both the HWP copy and the
@@ -217,12 +216,11 @@ namespace AutoReport
                     SFileName = Path.Combine(velvetixClass.clsMDef.TmpPath, clsCommon.GetID() + ".hwpx");
                 }
                 // The source is saved to a temp file and the target reopens it. This transfers the
-                // whole document, not a selection. The source is cleared only after the save, when
-                // bclear is true.
-                axHwpCtrl_Source.SaveAs(SFileName, saveExtension(SFileName));
+                // whole document, not a selection. The source is cleared only after a successful
+                // save, when bclear is true, and the result is that of the target's open.
+                if (!axHwpCtrl_Source.SaveAs(SFileName, saveExtension(SFileName))) return bret;
                 if (bclear) axHwpCtrl_Source.Clear("1");
-                axHwpCtrl_Target.Open(SFileName, saveExtension(SFileName), clsWin.versionwarning);
-                bret = true;
+                bret = axHwpCtrl_Target.Open(SFileName, saveExtension(SFileName), clsWin.versionwarning);
             }
             catch (Exception ex)
             {
@@ -304,9 +302,9 @@ namespace AutoReport
                 // end. bAppend and nPos are not read.
                 velvetixClass.clsExtMHwp.MoveLastPage(axHwpCtrl_Target);
                 string sTmp = Path.Combine(velvetixClass.clsMDef.TmpPath, clsCommon.GetID() + ".hwp");
-                axHwpCtrl_Source.SaveAs(sTmp, "HWP");
-                // The source is cleared right after being saved, so its content survives only in
-                // the temp file being inserted.
+                if (!axHwpCtrl_Source.SaveAs(sTmp, "HWP")) return bRet;
+                // The source is cleared right after a successful save, so its content survives
+                // only in the temp file being inserted.
                 axHwpCtrl_Source.Clear("1");
 
                 IDHwpAction act = (IDHwpAction)axHwpCtrl_Target.CreateAction("InsertFile");

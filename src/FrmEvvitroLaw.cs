@@ -39,6 +39,7 @@ namespace AutoReport
         private String _contfile = String.Empty;
         private String _viewfile = String.Empty;
         private String _viewfilename = String.Empty;
+        private String _viewfilePc = String.Empty;
         private String _SaveJsp = String.Empty;
         private String _saveViewFile = String.Empty;
         private bool _bContract = false;
@@ -93,6 +94,7 @@ namespace AutoReport
                 _bContract = false;
 
                 _multipleContFiles = true;
+                buttonItem_moveMokcha.Visible = false;
                 this.Text = "일반자문 의견(ver 5.0)";
             }
 
@@ -266,7 +268,9 @@ namespace AutoReport
                 // the target name.
                 _saveViewFile = s[0];
 
-                String localfile = clsMCommon.FileDownLoadToPc(viewFile);
+                // The server copy is deleted below, so a later call reopens the first download.
+                if (_viewfilePc == String.Empty) _viewfilePc = clsMCommon.FileDownLoadToPc(viewFile);
+                String localfile = _viewfilePc;
                 hwp2.axHwpCtrl1.Open(localfile);
 
                 // EVVITRO_004.hwp and EVVITRO_005.hwp are shared templates. They are never
@@ -425,7 +429,7 @@ namespace AutoReport
                 this.superTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
                 this.superTabControl1.Location = new System.Drawing.Point(0, 0);
                 this.superTabControl1.Name = "superTabControl1";
-                this.superTabControl1.ReorderTabsEnabled = true;
+                this.superTabControl1.ReorderTabsEnabled = false;
                 this.superTabControl1.SelectedTabFont = new System.Drawing.Font("굴림", 9F, System.Drawing.FontStyle.Bold);
                 this.superTabControl1.SelectedTabIndex = 0;
                 this.superTabControl1.Size = new System.Drawing.Size(242, 479);
@@ -552,8 +556,7 @@ namespace AutoReport
 
         private void advTree0_NodeClick(object sender, TreeNodeMouseEventArgs e)
         {
-            int i = superTabControl1.SelectedTabIndex;
-            treeCheck(contfiles[i].advTree.SelectedNode);
+            treeCheck(e.Node);
         }
 
         private void superTabControl1_SelectedTabChanged(object sender, DevComponents.DotNetBar.SuperTabStripSelectedTabChangedEventArgs e)
@@ -561,8 +564,10 @@ namespace AutoReport
             int i = superTabControl1.SelectedTabIndex;
 
             // Every tab tree sits in one panel area, so the chosen tab's tree must be raised on
-            // top.
+            // top. The contract views share one panel too, so only the chosen tab's view is shown.
             contfiles[i].advTree.BringToFront();
+            for (int j = 0; j < contfiles.Length; j++)
+                if (contfiles[j].hwp3 != null) contfiles[j].hwp3.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Visible = j == i ? 1 : 0;
         }
         private void advTree2_AfterNodeSelect(object sender, AdvTreeNodeEventArgs e)
         {
@@ -1466,7 +1471,7 @@ namespace AutoReport
         // 체크박스 선택 되었을때..
         private void advTree1_NodeClick(object sender, TreeNodeMouseEventArgs e)
         {
-            treeCheck(advTree1.SelectedNode);
+            treeCheck(e.Node);
         }
 
         /// <summary>

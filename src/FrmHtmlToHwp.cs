@@ -71,7 +71,8 @@ namespace AutoReport
                 {
                     string[] partUrl = xnd.InnerText.Trim().Split('/');
                     Array.Reverse(partUrl);
-                    string htmlFile = Path.Combine(clsMDef.TmpPath, partUrl[0]);
+                    string htmlFile = Path.Combine(clsMDef.TmpPath, n.ToString(), partUrl[0]);
+                    Directory.CreateDirectory(Path.GetDirectoryName(htmlFile));
                     if (!clsMCommon.FileDownLoadToPc(xnd.InnerText, htmlFile, false))
                     {
                         MessageBox.Show($"파일 다운로드 실패\r{htmlFile}");

@@ -375,8 +375,9 @@ namespace AutoReport
                 expandableSplitter1.Expanded = true;
 
             }
-            catch
+            catch (Exception ex)
             {
+                clsMCommon.WMsg(ex);
             }
             finally
             {
@@ -683,6 +684,7 @@ namespace AutoReport
                                             }
                                             nLine++;
                                         }
+                                        clsExtMXml.SetAttVal(node, "sabuchick", string.Join("\n", _sabuchick));
                                     }
                                 }
                             }
@@ -1132,10 +1134,13 @@ namespace AutoReport
                                             }
                                             nLine++;
                                         }
+                                        // Each addendum element keeps its own lines for the rebuild.
+                                        clsExtMXml.SetAttVal(node, "sabuchick", string.Join("\n", _sabuchick));
                                     }
                                 }
                                 else
                                 {
+                                    _sabuchick = clsExtMXml.GetAttVal(node, "sabuchick", "").Split('\n');
                                     foreach (string sBuchick in _sabuchick)
                                     {
                                         SContent = sBuchick;
@@ -2886,7 +2891,7 @@ namespace AutoReport
             string SXML = string.Empty;
             try
             {
-                WebClient webClient = new WebClient();
+                using WebClient webClient = new WebClient();
                 webClient.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
 
                 webClient.QueryString["LawId"] = LawId;
@@ -3426,7 +3431,7 @@ namespace AutoReport
         private void advTree1_NodeClick(object sender, TreeNodeMouseEventArgs e)
         {
             /// node 체커 처리 
-            treeCheck(advTree1.SelectedNode);
+            treeCheck(e.Node);
         }
 
 

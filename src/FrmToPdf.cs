@@ -86,17 +86,18 @@ namespace AutoReport
                 foreach (XmlNode xnd in xList)
                 {
                     // The file name is the last '/'-separated segment of the URL; an empty URL or
-                    // one ending in '/' gives an empty name, so the download target is the temp
-                    // folder itself.
+                    // one ending in '/' gives an empty name, so the download target is the
+                    // document's own folder. Each document gets its own folder under the temp
+                    // folder, so two URLs ending in the same name do not overwrite each other.
                     string[] partUrl = xnd.InnerText.Trim().Split('/');
                     Array.Reverse(partUrl);
-                    string hwpFile = Path.Combine(clsMDef.TmpPath, string.Format("{0}", partUrl[0]));
+                    string hwpFile = Path.Combine(clsMDef.TmpPath, n.ToString(), string.Format("{0}", partUrl[0]));
+                    Directory.CreateDirectory(Path.GetDirectoryName(hwpFile));
                     if (clsMCommon.FileDownLoadToPc(xnd.InnerText, hwpFile, false))
                     {
                         FileInfo fi = new FileInfo(hwpFile);
-                        // Replace swaps every occurrence of the extension text, not just the
-                        // ending, so "a.hwp.hwp" becomes "a.pdf.pdf".
-                        string pdfFile = hwpFile.Replace(fi.Extension, ".pdf");
+                        // Only the trailing extension is swapped, so "a.hwp.hwp" becomes "a.hwp.pdf".
+                        string pdfFile = Path.ChangeExtension(hwpFile, ".pdf");
                         if (hwpCtrl.open(hwpFile))
                         {
                             if (hwpCtrl.saveAs(pdfFile))

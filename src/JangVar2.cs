@@ -207,7 +207,7 @@ namespace AutoReport
                 string[] tmpA = lawXmlconfigurl.Split('/');
                 Array.Reverse(tmpA);
                 string exeName = tmpA[0];
-                lawXmlconfigurl = lawXmlconfigurl.Replace(exeName, "lkrms5.exe");
+                lawXmlconfigurl = lawXmlconfigurl.Substring(0, lawXmlconfigurl.Length - exeName.Length) + "lkrms5.exe";
                 if (clsDef.jspConfig_metaXml)
                 {
                     //jsp를 사용하려면...
@@ -220,7 +220,7 @@ namespace AutoReport
                 if (DateTime.Compare(serverLastModified, localLastModified)  != 0)
                 {
                     
-                    WebClient wc = new WebClient();
+                    using WebClient wc = new WebClient();
                     wc.DownloadFile(lawXmlconfigurl, lkrms5Path);
                     pcLkrms5.LastWriteTime = serverLastModified;
                     if (clsMDef.debug)
@@ -246,7 +246,7 @@ namespace AutoReport
                 string[] tmpA = lawXmlconfigurl.Split('/');
                 Array.Reverse(tmpA);
                 string exeName = tmpA[0];
-                lawXmlconfigurl = lawXmlconfigurl.Replace(exeName, "lkrms6.exe");
+                lawXmlconfigurl = lawXmlconfigurl.Substring(0, lawXmlconfigurl.Length - exeName.Length) + "lkrms6.exe";
                 if (clsDef.jspConfig_metaXml)
                 {
                     //jsp를 사용하려면...
@@ -258,7 +258,7 @@ namespace AutoReport
                 DateTime serverLastModified = GetServrLastModified(lawXmlconfigurl, localLastModified);
                 if (DateTime.Compare(serverLastModified, localLastModified) != 0)
                 {
-                    WebClient wc = new WebClient();
+                    using WebClient wc = new WebClient();
                     wc.DownloadFile(lawXmlconfigurl, lkrms5Path);
                     pcLkrms5.LastWriteTime = serverLastModified;
                 }

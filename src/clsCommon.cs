@@ -185,7 +185,7 @@ namespace AutoReport
             string url = clsMXml.GetConfig(clsDef.configXml, "ContID");
             try
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 wc.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
                 wc.Encoding = System.Text.Encoding.UTF8;
                 Stream st = wc.OpenRead(url);
@@ -194,13 +194,13 @@ namespace AutoReport
                 sr.Close();
                 
                 if (ret.Trim() == string.Empty)
-                    ret = "GetID 오류";
+                    ret = string.Empty;
             }
             catch (Exception err)
             {
                 string sMsg = "GetID 오류\n" + url + "\n" + err.ToString();
                 WMsg(sMsg, "GetID 오류");
-                return sMsg;
+                return string.Empty;
             }
             return ret.Trim();
         }
@@ -342,7 +342,7 @@ namespace AutoReport
             dtJun.Columns.Add("cont");
             aKey[0] = cKey;
             dtJun.PrimaryKey = aKey;
-            dtJun.Rows.Add(new object[] { "id", "gbn", "cont" });
+            dtJun.Rows.Add(new object[] { "id", "gbn", "idx", "cont" });
         }
 
         //서버에 파일을 저장한다.
@@ -376,6 +376,7 @@ namespace AutoReport
                 else
                 {
                     sServerFile = clsCommon.GetID();
+                    if (sServerFile == string.Empty) return false;
                 }
                 //파일 업로드
                 clsDef.userFile tmpFile = new clsDef.userFile();
@@ -420,8 +421,8 @@ namespace AutoReport
             try
             {
                 long lBytes = 0;
-                System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
-                System.Net.Http.MultipartFormDataContent content = new System.Net.Http.MultipartFormDataContent();
+                using System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
+                using System.Net.Http.MultipartFormDataContent content = new System.Net.Http.MultipartFormDataContent();
                 if (file.work != "DELETE")
                 {
                     FileInfo fi = new FileInfo(file.fullname);
@@ -462,6 +463,7 @@ namespace AutoReport
             }
             catch(Exception err)
             {
+                WMsg(err);
                 return false;
             }
         }

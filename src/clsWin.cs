@@ -125,10 +125,11 @@ namespace AutoReport
                 // value.
                 hwpCurVersion4auto = vHwp.Version;
                 velvetixClass.clsMDef.hwpCurVersion4auto = hwpCurVersion4auto;
-                // Version strings beginning with "8" return early without Quit and without setting
-                // before2014, leaving that instance running.
+                // Version strings beginning with "8" quit the instance and return early without
+                // setting before2014.
                 if (hwpCurVersion4auto.StartsWith("8")) // 8.0... prev versions
                 {
+                    vHwp.Quit();
                     return hwpCurVersion4auto;
                 }
                 vHwp.Quit();
@@ -286,11 +287,11 @@ namespace AutoReport
                 hwpA.intPtr = FindWindow(null, sTitle + " - 한글");
                 Program.progress.perform();
                 uint nProcId = 0;
-                // A zero handle from FindWindow leaves nProcId at 0, and GetProcessById then
-                // throws, which lands in the catch below and returns null.
+                // A zero handle from FindWindow leaves nProcId at 0, which counts as no process
+                // found.
                 GetWindowThreadProcessId(hwpA.intPtr, out nProcId);
                 Program.progress.perform();
-                Process proc = Process.GetProcessById(Convert.ToInt32(nProcId));
+                Process proc = nProcId == 0 ? null : Process.GetProcessById(Convert.ToInt32(nProcId));
                 Program.progress.perform();
                 if (proc == null)
                 {
@@ -349,7 +350,7 @@ namespace AutoReport
                 uint nProcId = 0;
                 GetWindowThreadProcessId(hwpA.intPtr, out nProcId);
                 Program.progress.perform();
-                Process proc = Process.GetProcessById(Convert.ToInt32(nProcId));
+                Process proc = nProcId == 0 ? null : Process.GetProcessById(Convert.ToInt32(nProcId));
                 Program.progress.perform();
                 if (proc == null)
                 {
@@ -752,6 +753,7 @@ namespace AutoReport
                 // When every key is missing, regKey is null and this throws, which the catch turns
                 // into an empty string.
                 String hwpPath = regKey.GetValue("").ToString();
+                regKey.Close();
                 hwpPath = hwpPath.Replace("\"", "");
                 return hwpPath;
             }

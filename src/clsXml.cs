@@ -49,6 +49,7 @@ namespace AutoReport
             }
             catch (Exception err)
             {
+                clsMCommon.WMsg(err);
                 ret = xml;
             }
             return ret;

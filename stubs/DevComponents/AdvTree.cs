@@ -12,7 +12,7 @@ namespace DevComponents.AdvTree
     public delegate void AdvTreeNodeEventHandler(object sender, AdvTreeNodeEventArgs e);
     public delegate void TreeNodeMouseEventHandler(object sender, TreeNodeMouseEventArgs e);
     public class AdvTreeNodeEventArgs : EventArgs { }
-    public class TreeNodeMouseEventArgs : EventArgs { }
+    public class TreeNodeMouseEventArgs : EventArgs { public TreeNodeMouseEventArgs(Node node) { Node = node; } public readonly Node Node; }
     public class Cell { }
     public class NodeConnector { public Color LineColor { get; set; } }
 
@@ -74,7 +74,7 @@ namespace DevComponents.AdvTree
                 var node = (Node)hit.Node.Tag;
                 Select(node);
                 if (node.CheckBoxVisible && hit.Location == TreeViewHitTestLocations.Image) node.Checked = !node.Checked;
-                NodeClick?.Invoke(this, new TreeNodeMouseEventArgs());
+                NodeClick?.Invoke(this, new TreeNodeMouseEventArgs(node));
             };
             Controls.Add(view);
         }

@@ -120,7 +120,7 @@ namespace HwpObjectLib
             {
                 var w = wins.FirstOrDefault(x => x.Id == c && c != 0); var pc = Control.FromHandle((IntPtr)p);
                 if (w == null || pc == null) return;
-                w.TopLevel = false; w.FormBorderStyle = FormBorderStyle.None; w.Parent = pc; w.Show();
+                w.TopLevel = false; w.FormBorderStyle = FormBorderStyle.None; w.Parent = pc; w.Show(); w.BringToFront();
             };
             moveFn = (h, x, y, cx, cy) => { var w = wins.FirstOrDefault(v => v.Id == h && h != 0); if (w != null) w.Bounds = new Rectangle(x, y, cx, cy); };
             try { RegisterHwpWindowHandlers(findFn, parentFn, moveFn); } catch (Exception) { }

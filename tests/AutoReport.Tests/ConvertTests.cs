@@ -1,7 +1,9 @@
 // Tests of the batch conversions FrmToPdf (HWP to PDF) and FrmHtmlToHwp (HTML to HWP) and their upload to the server.
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using velvetixClass;
 using Xunit;
 
 namespace AutoReport.Tests
@@ -43,6 +45,20 @@ namespace AutoReport.Tests
             Assert.Matches("^\uFEFF?<hwp><p[^>]*>위임장</p>.*본인은 아래 사람에게 권한을 위임합니다.", Text("html-a.hwp"));
             Assert.Contains("위 사실이 틀림없음을 확인합니다.", Text("html-b.hwp"));
             Assert.Contains("<SubJob>FrmHtmlToHwp</SubJob>", Text("metaXml.txt"));
+        }
+
+        [Fact]
+        public void SameFileNameInTwoFoldersConvertsBothDocuments()
+        {
+            string meta = Path.Combine(Harness.Site, "meta"), dir = Path.Combine(Harness.Site, "files", "b");
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(Harness.Site, "files", "topdf-b.hwp"), Path.Combine(dir, "topdf-a.hwp"), true);
+            File.WriteAllText(Path.Combine(meta, "ToPdf-same.xml"), File.ReadAllText(Path.Combine(meta, "ToPdf.xml")).Replace("files/topdf-b.hwp", "files/b/topdf-a.hwp"));
+            Run("ToPdf-same.xml", () => new FrmToPdf());
+            var pdfs = Directory.GetFiles(clsMDef.TmpPath, "topdf-a.pdf", SearchOption.AllDirectories).Select(File.ReadAllText).ToArray();
+            Assert.Equal(new[] { "변환이 완료되었습니다." }, Harness.Messages);
+            Assert.Contains(pdfs, p => p.Contains("갑과 을은 다음과 같이 근로계약을 체결한다."));
+            Assert.Contains(pdfs, p => p.Contains("임대인과 임차인은 아래 부동산에 관하여 계약한다."));
         }
 
         [Fact]

@@ -72,7 +72,7 @@ namespace AutoReport.Tests
                 Hwp(f, "hwp1").GetPos(out list, out para, out pos);
                 tree.SelectedIndex = 0;
                 root.Checked = false; // the children follow on the click
-                f.GetType().GetMethod("advTree1_NodeClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { tree, new TreeNodeMouseEventArgs() });
+                f.GetType().GetMethod("advTree1_NodeClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { tree, new TreeNodeMouseEventArgs(root) });
                 string opinion = Doc(f, "hwp2");
                 f.Close();
                 Assert.Equal("계약자문 의견(ver 5.0)", f.Text);
@@ -138,6 +138,38 @@ namespace AutoReport.Tests
                 Assert.True(hwpInFront);
                 Assert.Contains("청사 주차장 사용료 감면 대상에 장애인 보호자 차량", again);
                 Assert.False(copyShown);
+            });
+        }
+
+        [Fact]
+        public void GeneralAdviceWithoutOpinionHidesTheCopyButton()
+        {
+            Harness.Ui(() =>
+            {
+                string meta = Path.Combine(Harness.Site, "meta", "FrmEvvitroConsult-noview.xml");
+                File.WriteAllText(meta, Regex.Replace(File.ReadAllText(Path.Combine(Harness.Site, "meta", "FrmEvvitroConsult.xml")), "<viewfile>.*</viewfile>", ""));
+                var f = Open("FrmEvvitroConsult-noview.xml");
+                bool copyShown = ((ButtonItem)Harness.Field(f, "buttonItem_moveMokcha")).Visible;
+                f.Close();
+                Assert.False(copyShown);
+            });
+        }
+
+        // Each contract has its own tab, tree and editor; the editors share one panel.
+        [Fact]
+        public void SeveralContractsShowTheChosenTabsContract()
+        {
+            Harness.Ui(() =>
+            {
+                var f = Open("FrmEvvitroLaw-multi.xml");
+                var panel = ((SplitContainer)Harness.Field(f, "splitContainer2")).Panel1;
+                Func<string> shown = () => panel.Controls.Cast<Control>().First(c => c.Visible).Controls[0].Text.Split('\r')[0]; // the topmost one
+                string first = shown();
+                ((SuperTabControl)Harness.Field(f, "superTabControl1")).SelectedTabIndex = 1;
+                string second = shown();
+                f.Close();
+                Assert.Equal("청사 시설관리 용역계약서", first);
+                Assert.Equal("사무용품 구매계약서", second);
             });
         }
 

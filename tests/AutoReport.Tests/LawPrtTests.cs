@@ -1,10 +1,13 @@
 // FrmLawPrt jobs: build a law document per kind, refresh with chosen parts, tree navigation, appendix (BYUL) mode, unknown law id.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml;
 using DevComponents.AdvTree;
 using HwpObjectLib;
+using velvetixClass;
 using Xunit;
 
 namespace AutoReport.Tests
@@ -19,7 +22,7 @@ namespace AutoReport.Tests
         static FrmLawPrt Open(string meta, string lawId = null)
         {
             Harness.Start(meta);
-            if (lawId != null) clsDef.metaXml = clsDef.metaXml.Replace("<LawId>001234<", "<LawId>" + lawId + "<");
+            if (lawId != null) clsDef.metaXml = Regex.Replace(clsDef.metaXml, "<LawId>[^<]*<", "<LawId>" + lawId + "<");
             return Harness.Show(new FrmLawPrt(), f => Harness.Field(f, "hwpA") != null);
         }
 
@@ -76,6 +79,44 @@ namespace AutoReport.Tests
         }
 
         [Fact]
+        public void OrdinanceRefreshPrintsEachAddendumOnce()
+        {
+            string law = Path.Combine(Harness.Site, "law");
+            File.WriteAllText(Path.Combine(law, "2001235.xml"), File.ReadAllText(Path.Combine(law, "2001234.xml"))
+                .Replace(" <별표>", " <부칙><부칙내용><![CDATA[부칙 <제130호, 2021.3.1.>\n이 조례는 2021년 4월 1일부터 시행한다.]]></부칙내용></부칙>\n <별표>"));
+            Harness.Ui(() =>
+            {
+                var f = Open("LawPrt-ordinance.xml", "2001235");
+                string built = Doc(f);
+                Harness.Click(f, "buttonItem_refresh_Click");
+                string rebuilt = Doc(f);
+                f.Close();
+                Assert.Contains("|[10] 부칙 <제123호, 2020.1.1.>|[3] 이 조례는 공포한 날부터 시행한다.|[10] 부칙 <제130호, 2021.3.1.>|[3] 이 조례는 2021년 4월 1일부터 시행한다.|", built);
+                Assert.Equal(built, rebuilt);
+            });
+        }
+
+        // The document moves between editors through a temp file; when it cannot be saved, the source keeps its document.
+        [Fact]
+        public void FailedTempSaveKeepsTheSourceDocument()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.Start("LawPrt-statute.xml");
+                clsMDef.TmpPath = Path.Combine(Harness.Work, "no-such-folder");
+                IHwpObject source = clsWin.initHwp(0), target = clsWin.initHwp(0);
+                source.SetTextFile("제1조(목적)", "TEXT", "");
+                bool copied = source.copyHwp(target, true), inserted = source.insertHwpCtrlTo(target, true);
+                string left = (string)source.GetTextFile("HWP", "");
+                source.Quit();
+                target.Quit();
+                Assert.False(copied);
+                Assert.False(inserted);
+                Assert.Contains("제1조(목적)", left);
+            });
+        }
+
+        [Fact]
         public void Rule()
         {
             Harness.Ui(() =>
@@ -100,7 +141,7 @@ namespace AutoReport.Tests
                 t.Nodes[0].Nodes[0].Nodes[0].NextNode.Checked = false; // 제1조
                 t.SelectedIndex = 7; // 별표목록, unchecked with its children as a click does
                 t.SelectedNode.Checked = false;
-                f.GetType().GetMethod("advTree1_NodeClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { t, new TreeNodeMouseEventArgs() });
+                f.GetType().GetMethod("advTree1_NodeClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { t, new TreeNodeMouseEventArgs(t.SelectedNode) });
                 Harness.Click(f, "buttonItem_refresh_Click");
                 Assert.Equal(StatuteHead + StatuteRest, Doc(f));
                 Assert.Equal(tree, Tree(t.Nodes[0]));

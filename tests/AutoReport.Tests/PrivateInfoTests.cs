@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using velvetixClass;
 using Xunit;
 
 namespace AutoReport.Tests
@@ -66,11 +67,37 @@ namespace AutoReport.Tests
             {
                 Harness.Start("AutoReport.xml");
                 var f = Harness.Show(new FrmActiveHwp());
+                var before = Directory.GetFiles(clsMDef.TmpPath);
                 Harness.Click(f, "buttonItem_saveToServer_Click");
+                var made = Directory.GetFiles(clsMDef.TmpPath).Except(before).ToArray();
                 f.Close();
                 Assert.Contains("업무 보고서", File.ReadAllText(Harness.Saved("R1001.hwp")));
                 Assert.Equal("2001", File.ReadAllText(Harness.Saved("statehistoryid.txt")));
                 Assert.Equal(new[] { "파일 저장 완료" }, Harness.Messages);
+                Assert.NotEmpty(made);
+                foreach (string m in made) File.Open(m, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose(); // the upload let go of it
+            });
+        }
+
+        // The ID server answers with an empty body and the rule file has no row for the book: nothing may be stored.
+        [Fact]
+        public void ReportEditorWithoutAnIdSavesNothing()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.Start("AutoReport.xml");
+                var f = Harness.Show(new FrmActiveHwp());
+                File.WriteAllText(Path.Combine(Harness.Site, "files", "empty.txt"), "");
+                clsDef.configXml = clsDef.configXml.Replace(Harness.Url + "id", Harness.Url + "files/empty.txt");
+                clsDef.metaXml = clsDef.metaXml.Replace("<bookid>1001<", "<bookid>1002<");
+                string dir = Path.GetDirectoryName(Harness.Saved("x"));
+                Directory.CreateDirectory(dir);
+                var before = Directory.GetFiles(dir);
+                Harness.Click(f, "buttonItem_saveToServer_Click");
+                var after = Directory.GetFiles(dir);
+                f.Close();
+                Assert.Equal(new[] { "파일 저장 실패" }, Harness.Messages);
+                Assert.Equal(before, after);
             });
         }
     }

@@ -27,5 +27,20 @@ namespace AutoReport.Tests
             Assert.False(clsMDef.HWPX);
             Assert.True(Directory.Exists(tmp) && Directory.Exists(log));
         }
+
+        // jspConfig 1 with a config URL ending in '/': the programs are fetched from its jsp/bylaw/dllapp folder.
+        [Fact]
+        public void JspConfigUnderFolderUrlUpdatesLkrms6()
+        {
+            string dll = Path.Combine(Harness.Site, "jsp", "bylaw", "dllapp"), exe = Path.Combine(Harness.Drive, "mten", "exe"), meta = Path.Combine(Harness.Site, "meta");
+            Directory.CreateDirectory(dll);
+            Directory.CreateDirectory(exe);
+            File.Copy(Path.Combine(Harness.Site, "config.xml"), Path.Combine(dll, "lawedit.jsp"), true);
+            File.WriteAllText(Path.Combine(dll, "lkrms6.exe"), "lkrms6");
+            File.WriteAllText(Path.Combine(meta, "LawPrt-jsp.xml"), File.ReadAllText(Path.Combine(meta, "LawPrt-statute.xml")).Replace("config.xml</LawXmlconfigurl>", "</LawXmlconfigurl><jspConfig>1</jspConfig>"));
+            try { Harness.Ui(() => Harness.Start("LawPrt-jsp.xml")); }
+            finally { clsDef.jspConfig_metaXml = false; } // a new process starts with it unset
+            Assert.Equal("lkrms6", File.ReadAllText(Path.Combine(exe, "lkrms6.exe")));
+        }
     }
 }
