@@ -192,9 +192,6 @@ namespace AutoReport
                 StreamReader sr = new StreamReader(st, Encoding.Default);
                 ret = sr.ReadToEnd(); //res은 int형이 아니라 string으로 받음
                 sr.Close();
-                
-                if (ret.Trim() == string.Empty)
-                    ret = string.Empty;
             }
             catch (Exception err)
             {
