@@ -20,12 +20,12 @@ namespace AutoReport
             {
                 // An empty result means the download failed. The control is left untouched in that
                 // case.
-                string downlodedFile = velvetixClass.clsMCommon.FileDownLoadToPc(serverFileName);
-                if (downlodedFile.Equals("")) return false;
+                string downloadedFile = velvetixClass.clsMCommon.FileDownLoadToPc(serverFileName);
+                if (downloadedFile.Equals("")) return false;
                 // The current document is cleared only after a successful download, so a failed
                 // fetch keeps what is on screen.
                 axHwpCtrl1.Clear(1);
-                System.IO.FileInfo inf = new System.IO.FileInfo(downlodedFile);
+                System.IO.FileInfo inf = new System.IO.FileInfo(downloadedFile);
                 string id = clsCommon.GetID();
                 string path = System.IO.Path.Combine(velvetixClass.clsMDef.TmpPath, string.Format("{0}{1}", id, velvetixClass.clsMDef.HwpExt));
                 // The downloaded file is opened from a fresh copy under a new id, not from the

@@ -61,7 +61,7 @@ namespace AutoReport
         /// <summary>
         /// 이미지Url 경로
         /// </summary>
-        private string _ImageUR = string.Empty;
+        private string _ImageUrl = string.Empty;
         /// <summary>
         /// 서버파일 경로
         /// </summary>
@@ -179,8 +179,8 @@ namespace AutoReport
                 if (!openServerFile())
                 {
                     _serverFilePath = clsMXml.GetConfig(clsDef.configXml, "FilePath");
-                    _ImageUR = clsMXml.GetConfig(clsDef.configXml, "ImageURL");
-                    _ImageUR = _ImageUR.Replace("law/img/", "");
+                    _ImageUrl = clsMXml.GetConfig(clsDef.configXml, "ImageURL");
+                    _ImageUrl = _ImageUrl.Replace("law/img/", "");
                     if (readXML())
                     {
                         // Start is given true, but its save flag is not read.
@@ -427,37 +427,37 @@ namespace AutoReport
 
         private Node makeRootNode(AdvTree advTree1, string sTitle)
         {
-            Node pNpde = new Node();
+            Node pNode = new Node();
             try
             {
                 Cell cell = new Cell();
-                pNpde.Text = sTitle;
-                pNpde.CheckBoxVisible = true;
-                pNpde.Cells.Add(cell);
-                pNpde.Checked = true;
+                pNode.Text = sTitle;
+                pNode.CheckBoxVisible = true;
+                pNode.Cells.Add(cell);
+                pNode.Checked = true;
 
-                pNpde.NodeClick += new EventHandler(Event_nodeClick);
-                pNpde.NodeDoubleClick += new EventHandler(Event_nodeDoubleClick);
+                pNode.NodeClick += new EventHandler(Event_nodeClick);
+                pNode.NodeDoubleClick += new EventHandler(Event_nodeDoubleClick);
 
-                advTree1.Nodes.Add(pNpde);
+                advTree1.Nodes.Add(pNode);
             }
             catch
             {
             }
-            return pNpde;
+            return pNode;
         }
 
-        private void makeNewTreenode(Node pNpde, string sTitle, string sContId, clsExtMHwp.pos pos)
+        private void makeNewTreenode(Node pNode, string sTitle, string sContId, clsExtMHwp.pos pos)
         {
-            Node nNpde = new Node(sTitle);
-            nNpde.CheckBoxVisible = true;
+            Node nNode = new Node(sTitle);
+            nNode.CheckBoxVisible = true;
             Cell cell = new Cell();
-            nNpde.Cells.Add(cell);
-            nNpde.Checked = true;
+            nNode.Cells.Add(cell);
+            nNode.Checked = true;
 
-            nNpde.Tag = pos;
-            nNpde.DataKeyString = sContId;
-            pNpde.Nodes.Add(nNpde);
+            nNode.Tag = pos;
+            nNode.DataKeyString = sContId;
+            pNode.Nodes.Add(nNode);
         }
 
         #region 자치법규
@@ -932,7 +932,7 @@ namespace AutoReport
                                                 }
                                                 else
                                                 {
-                                                    sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUR, _sfolder, _LawsId, _startdt, sImageName);
+                                                    sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sImageName);
                                                     if (clsMDef.debug)
                                                     {
                                                         sImageUrl = "http://203.0.113.10:9500/nornevel/dataFile/klaw/245089/112828247.gif";
@@ -1109,7 +1109,7 @@ namespace AutoReport
                                                         if (clsDef.SITE == "PRIRIRA") sImageName = sImageName.ToLower();
                                                         if (sImageName != string.Empty)
                                                         {
-                                                            sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUR, _sfolder, _LawsId, _startdt, sImageName);
+                                                            sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sImageName);
                                                             if (clsMCommon.FileExist(sImageUrl))
                                                             {
                                                                 _sJun = addJun("\r", 0, "idx");
@@ -1198,7 +1198,7 @@ namespace AutoReport
                                                     if (clsDef.SITE == "PRIRIRA") sImageName = sImageName.ToLower();
                                                     if (sImageName != string.Empty)
                                                     {
-                                                        sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUR, _sfolder, _LawsId, _startdt, sImageName);
+                                                        sImageUrl = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sImageName);
                                                         _sJun = addJun("\r", 0, "idx");
                                                         _sJun = addJun(sImageUrl, nStyle, "img");
                                                     }
@@ -1258,7 +1258,7 @@ namespace AutoReport
                                     continue;
                                 }
                                 string _byulTitle = node.SelectSingleNode("별표제목").FirstChild.InnerText.Trim();
-                                string _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}.{5}", _ImageUR, _sfolder, _LawsId, _startdt, _byulKey, _byulFileGbn);
+                                string _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}.{5}", _ImageUrl, _sfolder, _LawsId, _startdt, _byulKey, _byulFileGbn);
 
                                 string tmpFilePath = clsMCommon.FileDownLoadToPcMsg(_byulUrl, false);
                                 if (tmpFilePath != string.Empty)
@@ -1351,7 +1351,7 @@ namespace AutoReport
                         sUrl = ma.Value.ToString();
                         sUrl = sUrl.Replace("flSeq=", "");
                         sUrl = sUrl.Replace("&", "");
-                        string url1 = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUR, _sfolder, _LawsId, _startdt, sUrl + ".png");
+                        string url1 = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sUrl + ".png");
 
                         if (clsMCommon.FileExist(url1))
                         {
@@ -1359,7 +1359,7 @@ namespace AutoReport
                         }
                         else
                         {
-                            url1 = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUR, _sfolder, _LawsId, _startdt, sUrl + ".jpg");
+                            url1 = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sUrl + ".jpg");
                             if (clsMCommon.FileExist(url1))
                             {
                                 sFileName = sUrl + ".jpg";
@@ -1522,9 +1522,9 @@ namespace AutoReport
                         sText = RN.InnerText.Trim();
                         if (sText != string.Empty)
                         {
-                            // This tree-only pass still calls prtHnag, so addendum text goes into
+                            // This tree-only pass still calls prtHang, so addendum text goes into
                             // _sJun while the tree is built.
-                            _axHwpMain_pos = prtHnag(sText, -1);
+                            _axHwpMain_pos = prtHang(sText, -1);
                             if (RN == _dt.FirstChild)
                             {
                                 if (_lawTree)
@@ -1735,7 +1735,7 @@ namespace AutoReport
                         SContent = RN.InnerText.Trim(); ;
                         if (SContent != string.Empty)
                         {
-                            _axHwpMain_pos = prtHnag(SContent, -1);
+                            _axHwpMain_pos = prtHang(SContent, -1);
                             if (RN == _dt.FirstChild)
                             {
                                 if (_lawTree)
@@ -1798,12 +1798,12 @@ namespace AutoReport
                     else if (_byulGbn == "붙임") _byulsName = "H";
                     else if (_byulGbn == "서식") _byulsName = "I";
                     else if (_byulGbn == "양식") _byulsName = "J";
-                    string _byulBaseuUelNode = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
-                    if (_byulBaseuUelNode == string.Empty)
+                    string _byulLink = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
+                    if (_byulLink == string.Empty)
                     {
                         continue;
                     }
-                    int dn = _byulBaseuUelNode.IndexOf("=");
+                    int dn = _byulLink.IndexOf("=");
                     if (dn < 0)
                     {
                         continue;
@@ -1812,13 +1812,13 @@ namespace AutoReport
                     // BC is capped at 4 and not read anywhere else in this method.
                     BC++;
                     if (BC > 4) BC = 4;
-                    _byulBaseuUelNode = _byulBaseuUelNode.Substring(dn + 1);
+                    _byulLink = _byulLink.Substring(dn + 1);
                     // The key read from the link is replaced at once by the 별표키 attribute, so the
                     // file name is prefix plus that attribute.
-                    _byulBaseuUelNode = clsExtMXml.GetAttVal(node, "별표키", "");
+                    _byulLink = clsExtMXml.GetAttVal(node, "별표키", "");
                     // Example: prefix "C" and key "12345" give
                     // ".../klaw/{LawsId}/{startdt}/C12345.hwp".
-                    _byulUrl = _ImageUR + "/" + _sfolder + "/" + _LawsId + "/" + _startdt + "/" + _byulsName + _byulBaseuUelNode + ".hwp";
+                    _byulUrl = _ImageUrl + "/" + _sfolder + "/" + _LawsId + "/" + _startdt + "/" + _byulsName + _byulLink + ".hwp";
                     string _byulNode = node.SelectSingleNode("별표제목").InnerText.Trim();
 
                     string tmpFilePath = clsMCommon.FileDownLoadToPcMsg(_byulUrl, false);
@@ -1907,7 +1907,7 @@ namespace AutoReport
                             for (XmlNode sNode = XNode.SelectSingleNode("항내용").FirstChild; sNode != null; sNode = sNode.NextSibling)
                             {
                                 sText = sNode.InnerText;
-                                prtHnag(sText, nStyleIdx);
+                                prtHang(sText, nStyleIdx);
                             }
                         }
 
@@ -1921,7 +1921,7 @@ namespace AutoReport
                             for (XmlNode sNode = XNode.SelectSingleNode("호내용").FirstChild; sNode != null; sNode = sNode.NextSibling)
                             {
                                 sText = sNode.InnerText;
-                                prtHnag(sText, nStyleIdx);
+                                prtHang(sText, nStyleIdx);
                             }
                         }
 
@@ -1935,7 +1935,7 @@ namespace AutoReport
                             for (XmlNode sNode = XNode.SelectSingleNode("목내용").FirstChild; sNode != null; sNode = sNode.NextSibling)
                             {
                                 sText = sNode.InnerText;
-                                prtHnag(sText, nStyleIdx);
+                                prtHang(sText, nStyleIdx);
                             }
                         }
 
@@ -1950,7 +1950,7 @@ namespace AutoReport
                             for (XmlNode sNode = XNode.SelectSingleNode("단내용").FirstChild; sNode != null; sNode = sNode.NextSibling)
                             {
                                 sText = sNode.InnerText;
-                                prtHnag(sText, nStyleIdx);
+                                prtHang(sText, nStyleIdx);
                             }
                         }
 
@@ -1975,7 +1975,7 @@ namespace AutoReport
         /// <param name="SText">내용</param>
         /// <param name="NStyleIdx">스타일 번호 (0보다 작으면 내용으로 판단)</param>
         /// <returns></returns>
-        private clsExtMHwp.pos prtHnag(string SText, int NStyleIdx)
+        private clsExtMHwp.pos prtHang(string SText, int NStyleIdx)
         {
             clsExtMHwp.pos pos = new clsExtMHwp.pos();
 
@@ -1993,12 +1993,12 @@ namespace AutoReport
                 {
                     // One line may hold several image tags; splitting on "<img" handles each one
                     // and builds a .gif address from the id it carries.
-                    string[] artmp1 = SText.Split(new string[] { "<img" }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string linetmp1 in artmp1)
+                    string[] imgTags = SText.Split(new string[] { "<img" }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string imgTag in imgTags)
                     {
-                        _FileName = linetmp1.Replace(" id=\"", "").Replace("<img id=\"", "").Replace("\">", "").Replace("</img>", "").Trim();
+                        _FileName = imgTag.Replace(" id=\"", "").Replace("<img id=\"", "").Replace("\">", "").Replace("</img>", "").Trim();
 
-                        _Title = string.Format("{0}/{1}/{2}/{3}/{4}.gif", _ImageUR, _sfolder, _LawsId, _startdt, _FileName);
+                        _Title = string.Format("{0}/{1}/{2}/{3}/{4}.gif", _ImageUrl, _sfolder, _LawsId, _startdt, _FileName);
                         if (clsMDef.debug) _Title = "http://203.0.113.10:9500/ralrobex/dataFile/law/img/2000.GIF";
                         if (clsMCommon.FileExist(_Title))
                         {
@@ -2235,7 +2235,7 @@ namespace AutoReport
                 /// 별표
                 string _byuls = string.Empty;
                 string _byulsName = string.Empty;
-                string _byulBaseuUelNode = string.Empty;
+                string _byulLink = string.Empty;
                 string _byulUrl = string.Empty;
                 string _byulTitle = string.Empty;
                 string tmpFilePath = string.Empty;
@@ -2264,12 +2264,12 @@ namespace AutoReport
                     else if (_byulGbn == "붙임") _byulsName = "H";
                     else if (_byulGbn == "서식") _byulsName = "I";
                     else if (_byulGbn == "양식") _byulsName = "J";
-                    _byulBaseuUelNode = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
-                    if (_byulBaseuUelNode == string.Empty)
+                    _byulLink = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
+                    if (_byulLink == string.Empty)
                     {
                         continue;
                     }
-                    dn = _byulBaseuUelNode.IndexOf("=");
+                    dn = _byulLink.IndexOf("=");
                     if (dn < 0)
                     {
                         continue;
@@ -2305,13 +2305,13 @@ namespace AutoReport
                                 _kctrlID_Base = clsCommon.GetID();
                                 clsExtMXml.SetAttVal(chtm, "contid", _kctrlID_Base);
                             }
-                            _byulBaseuUelNode = chtm.InnerText.Trim();
-                            if (_byulBaseuUelNode == string.Empty)
+                            _byulLink = chtm.InnerText.Trim();
+                            if (_byulLink == string.Empty)
                             {
                                 chtm = chtm.NextSibling;
                                 continue;
                             }
-                            dn = _byulBaseuUelNode.IndexOf("=");
+                            dn = _byulLink.IndexOf("=");
                             if (dn < 0)
                             {
                                 chtm = chtm.NextSibling;
@@ -2486,9 +2486,9 @@ namespace AutoReport
                             // For this site the extension is lower-case .gif; everywhere else it
                             // is .GIF.
                             if (clsDef.SITE == "PRIRIRA")
-                                sImageUrl = string.Format("{0}blaw/{1}/{2}/{3}.gif", _ImageUR, _serial, _startdt, sImageName);
+                                sImageUrl = string.Format("{0}blaw/{1}/{2}/{3}.gif", _ImageUrl, _serial, _startdt, sImageName);
                             else
-                                sImageUrl = string.Format("{0}blaw/{1}/{2}/{3}.GIF", _ImageUR, _serial, _startdt, sImageName);
+                                sImageUrl = string.Format("{0}blaw/{1}/{2}/{3}.GIF", _ImageUrl, _serial, _startdt, sImageName);
                             if (clsMCommon.FileExist(sImageUrl))
                             {
                                 _sJun = addJun(sImageUrl, 0, "img");
@@ -2607,7 +2607,7 @@ namespace AutoReport
                 /// 별표
                 string _byulKey = string.Empty;
                 string _byulsName = string.Empty;
-                string _byulBaseuUelNode = string.Empty;
+                string _byulLink = string.Empty;
                 string _byulUrl = string.Empty;
                 string _byulTitle = string.Empty;
                 string tmpFilePath = string.Empty;
@@ -2645,12 +2645,12 @@ namespace AutoReport
                     else if (_byulGbn == "붙임") _byulsName = "H";
                     else if (_byulGbn == "서식") _byulsName = "I";
                     else if (_byulGbn == "양식") _byulsName = "J";
-                    _byulBaseuUelNode = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
-                    if (_byulBaseuUelNode == string.Empty)
+                    _byulLink = node.SelectSingleNode("별표서식파일링크").InnerText.Trim();
+                    if (_byulLink == string.Empty)
                     {
                         continue;
                     }
-                    dn = _byulBaseuUelNode.IndexOf("=");
+                    dn = _byulLink.IndexOf("=");
                     if (dn < 0)
                     {
                         continue;
@@ -2658,11 +2658,11 @@ namespace AutoReport
 
                     BC++;
                     if (BC > 4) BC = 4;
-                    _byulKey = _byulBaseuUelNode.Substring(dn + 1);
+                    _byulKey = _byulLink.Substring(dn + 1);
                     _byulKey = clsExtMXml.GetAttVal(node, "별표키", "");
                     // Rule appendix files are found by _serial, the 행정규칙ID, not by _LawsId as in
                     // the other two kinds.
-                    _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}{5}.hwp", _ImageUR, _sfolder, _serial, _startdt, _byulsName, _byulKey);
+                    _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}{5}.hwp", _ImageUrl, _sfolder, _serial, _startdt, _byulsName, _byulKey);
                     _byulTitle = node.SelectSingleNode("별표제목").InnerText.Trim();
 
                     tmpFilePath = clsMCommon.FileDownLoadToPcMsg(_byulUrl, false);
@@ -2725,22 +2725,22 @@ namespace AutoReport
                                     continue;
                                 }
                             }
-                            _byulBaseuUelNode = chtm.InnerText.Trim();
-                            if (_byulBaseuUelNode == string.Empty)
+                            _byulLink = chtm.InnerText.Trim();
+                            if (_byulLink == string.Empty)
                             {
                                 chtm = chtm.NextSibling;
                                 continue;
                             }
-                            dn = _byulBaseuUelNode.IndexOf("=");
+                            dn = _byulLink.IndexOf("=");
                             if (dn < 0)
                             {
                                 chtm = chtm.NextSibling;
                                 continue;
                             }
-                            _byulKey = _byulBaseuUelNode.Substring(dn + 1);
+                            _byulKey = _byulLink.Substring(dn + 1);
                             // _byulsName still holds the prefix of the last appendix processed
                             // above, so attachment file names take that same prefix.
-                            _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}{5}.hwp", _ImageUR, _sfolder, _serial, _startdt, _byulsName, _byulKey);
+                            _byulUrl = string.Format("{0}/{1}/{2}/{3}/{4}{5}.hwp", _ImageUrl, _sfolder, _serial, _startdt, _byulsName, _byulKey);
                             tmpFilePath = clsMCommon.FileDownLoadToPcMsg(_byulUrl, false);
                             if (clsMDef.MSG_SHOW) MessageBox.Show(_byulUrl, "SByulUrl-별표파일경로");
                             if (tmpFilePath != string.Empty)
@@ -3187,7 +3187,7 @@ namespace AutoReport
 
             
             int nSI = 0;
-            string[] tcou = Result.Replace("\r", "").Split(new[] { '\n' });
+            string[] lines = Result.Replace("\r", "").Split(new[] { '\n' });
             string sXml = string.Empty;
             MemoryStream mStream = new MemoryStream();
             XmlTextWriter xw = new XmlTextWriter(mStream, Encoding.UTF8);
@@ -3196,7 +3196,7 @@ namespace AutoReport
             try
             {
                 bool firstLine = true;
-                foreach (string sLine in tcou)
+                foreach (string sLine in lines)
                 {
                     _sContsubno = "";
                     sLineAll = sLine.TrimStart(' ');

@@ -93,9 +93,9 @@ namespace AutoReport
             this._write = clsMXml.GetValueFromXml(clsDef.metaXml, "write", true);
             // Takes the last '/' segment of the "file" value as the name used for server saves; a
             // value with no '/' yields itself, and a trailing '/' yields an empty name.
-            string[] strArray = this._file.Split(new char[] { '/' });
-            Array.Reverse(strArray);
-            this._fileName = strArray[0];
+            string[] pathParts = this._file.Split(new char[] { '/' });
+            Array.Reverse(pathParts);
+            this._fileName = pathParts[0];
         }
 
         private void FrmPrivateInfo_Shown(object sender, EventArgs e)

@@ -216,7 +216,7 @@ namespace AutoReport
                 string lkrms5Path = Path.Combine(_VelvetixExeFolder, "lkrms5.exe"); //c:\\velvetix\\exe\lkrms5.exe
                 FileInfo pcLkrms5 = new FileInfo(lkrms5Path);
                 DateTime localLastModified = pcLkrms5.LastWriteTime;
-                DateTime serverLastModified = GetServrLastModified(lawXmlconfigurl, localLastModified);
+                DateTime serverLastModified = GetServerLastModified(lawXmlconfigurl, localLastModified);
                 if (DateTime.Compare(serverLastModified, localLastModified)  != 0)
                 {
                     
@@ -252,15 +252,15 @@ namespace AutoReport
                     //jsp를 사용하려면...
                     lawXmlconfigurl = clsMXml.GetValueFromXml(clsDef.metaXml, "LawXmlconfigurl", true).Trim() + "jsp/bylaw/dllapp/lkrms6.exe";
                 }
-                string lkrms5Path = Path.Combine(_VelvetixExeFolder, "lkrms6.exe"); //c:\\velvetix\\exe\lkrms6.exe
-                FileInfo pcLkrms5 = new FileInfo(lkrms5Path);
-                DateTime localLastModified = pcLkrms5.LastWriteTime;
-                DateTime serverLastModified = GetServrLastModified(lawXmlconfigurl, localLastModified);
+                string lkrms6Path = Path.Combine(_VelvetixExeFolder, "lkrms6.exe"); //c:\\velvetix\\exe\lkrms6.exe
+                FileInfo pcLkrms6 = new FileInfo(lkrms6Path);
+                DateTime localLastModified = pcLkrms6.LastWriteTime;
+                DateTime serverLastModified = GetServerLastModified(lawXmlconfigurl, localLastModified);
                 if (DateTime.Compare(serverLastModified, localLastModified) != 0)
                 {
                     using WebClient wc = new WebClient();
-                    wc.DownloadFile(lawXmlconfigurl, lkrms5Path);
-                    pcLkrms5.LastWriteTime = serverLastModified;
+                    wc.DownloadFile(lawXmlconfigurl, lkrms6Path);
+                    pcLkrms6.LastWriteTime = serverLastModified;
                 }
             }
             catch (Exception err)
@@ -269,7 +269,7 @@ namespace AutoReport
             }
         }
         ///서버수정일자
-        private static DateTime GetServrLastModified(string serverFile, DateTime pcFile)
+        private static DateTime GetServerLastModified(string serverFile, DateTime pcFile)
         {
             try
             {

@@ -145,10 +145,10 @@ namespace AutoReport
                 string sData = string.Empty;
                 if (x != null)
                 {
-                    XmlNode xFirstChilde = x.SelectSingleNode(elem);
-                    if (xFirstChilde != null && xFirstChilde.FirstChild != null)
+                    XmlNode xFirstChild = x.SelectSingleNode(elem);
+                    if (xFirstChild != null && xFirstChild.FirstChild != null)
                     {
-                        sData = xFirstChilde.FirstChild.InnerText.ToString();
+                        sData = xFirstChild.FirstChild.InnerText.ToString();
                     }
                 }
                 clsMCommon.LogWrite("getDataFromDB(string sql, string id, string elem) 치환전 sData\r" + sData, clsMDef.logFile);
