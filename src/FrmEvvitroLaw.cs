@@ -1518,7 +1518,7 @@ namespace AutoReport
         {
            // A new Hangul view is created only when none exists or its process is gone, so calling
            // this again reuses the running instance.
-           if (hwp1 == null || clsWin.hwpAuto_isNull(hwp1.processId))
+           if (hwp1 == null || clsWin.hwpAuto_isNull(hwp1.process))
            {
                 this.WindowState = FormWindowState.Maximized;
                 hwp1 = clsWin.hwpAuto_make(panel1);
@@ -1528,7 +1528,7 @@ namespace AutoReport
 
         private void hwp_hwp2()
         {
-            if (hwp2 == null || clsWin.hwpAuto_isNull(hwp2.processId))
+            if (hwp2 == null || clsWin.hwpAuto_isNull(hwp2.process))
             {
                 this.WindowState = FormWindowState.Maximized;
                 hwp2 = clsWin.hwpAuto_make(panel2);
@@ -1543,7 +1543,7 @@ namespace AutoReport
         private clsWin.hwpAuto hwp_hwp3(clsWin.hwpAuto hwp3, Panel panel3)
         {
             {
-                if (hwp3 == null || clsWin.hwpAuto_isNull(hwp3.processId))
+                if (hwp3 == null || clsWin.hwpAuto_isNull(hwp3.process))
                 {
                     this.WindowState = FormWindowState.Maximized;
                     hwp3 = clsWin.hwpAuto_make(panel3);

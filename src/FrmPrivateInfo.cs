@@ -119,7 +119,7 @@ namespace AutoReport
         {
             // Creates and docks a new editor only when none exists or its process is reported
             // gone, so a repeated call reuses the live one.
-            if ((this.hwp1 == null) || clsWin.hwpAuto_isNull(this.hwp1.processId))
+            if ((this.hwp1 == null) || clsWin.hwpAuto_isNull(this.hwp1.process))
             {
                 this.hwp1 = clsWin.hwpAuto_make();
                 clsWin.moveHwpToPanel(this.hwp1, this.panel1, true);

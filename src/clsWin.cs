@@ -57,7 +57,7 @@ namespace AutoReport
         public class hwpAuto
         {
             public HwpObjectLib.IHwpObject axHwpCtrl1;
-            public Process processId = null;
+            public Process process = null;
             public IntPtr intPtr = IntPtr.Zero;
         }
 
@@ -300,7 +300,7 @@ namespace AutoReport
                     return null;
                 }
                 Program.progress.perform();
-                hwpA.processId = proc;
+                hwpA.process = proc;
                 // The window is made visible only after the handle and process are known, so the
                 // caption lookup runs against a hidden window.
                 hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Visible = 1;
@@ -359,7 +359,7 @@ namespace AutoReport
                     return null;
                 }
                 Program.progress.perform();
-                hwpA.processId = proc;
+                hwpA.process = proc;
                 Program.progress.perform();
                 // moveHwpToPanel makes the window visible, reparents it and turns the frame off
                 // for versions after 2014.
@@ -408,10 +408,10 @@ namespace AutoReport
                 vHwp.Clear("1");
                 hwpAuto hwpA = new hwpAuto();
                 hwpA.axHwpCtrl1 = vHwp;
-                hwpA.processId = proc;
+                hwpA.process = proc;
                 // For this path the window handle comes from the located process rather than from
                 // FindWindow.
-                hwpA.intPtr = hwpA.processId.MainWindowHandle;
+                hwpA.intPtr = hwpA.process.MainWindowHandle;
                 return hwpA;
             }
             catch (Exception exp)
@@ -436,14 +436,14 @@ namespace AutoReport
                 if (sleep) System.Threading.Thread.Sleep(1000);
                 if (before2014)
                 {
-                    if (hwpA.processId == null)
+                    if (hwpA.process == null)
                     {
                         return;
                     }
                     // Before 2014 the stored handle is refreshed from the process, because the
                     // earlier handle is taken from MainWindowHandle, which can change once the
                     // window is shown.
-                    hwpA.intPtr = hwpA.processId.MainWindowHandle;
+                    hwpA.intPtr = hwpA.process.MainWindowHandle;
                 }
                 if (hwpA.intPtr == IntPtr.Zero)
                 {
@@ -484,16 +484,16 @@ namespace AutoReport
             {
                 axHwpCtrl1_auto_make_sub(ref hwpA, panel1);
             }
-            else if (axHwpCtrl1_auto_isNull(hwpA.processId))
+            else if (axHwpCtrl1_auto_isNull(hwpA.process))
             {
                 hwpA.axHwpCtrl1 = null;
                 // The null assignment above forces the helper to build a new automation object
                 // instead of reusing the dead one.
-                hwpA.processId = initHwpByIntPtr(ref hwpA, panel1);
+                hwpA.process = initHwpByIntPtr(ref hwpA, panel1);
             }
             else
             {
-                moveWin0(hwpA.intPtr, hwpA.processId, panel1);
+                moveWin0(hwpA.intPtr, hwpA.process, panel1);
             }
         }
 
@@ -531,10 +531,10 @@ namespace AutoReport
                         return null;
                     }
                     hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.Visible = 1;
-                    // hwpA.processId has not been assigned yet here; this overload uses the
+                    // hwpA.process has not been assigned yet here; this overload uses the
                     // process only for the before2014 branch, so later versions rely on the handle
                     // alone.
-                    moveWin0(hwpA.intPtr, hwpA.processId, panel1);
+                    moveWin0(hwpA.intPtr, hwpA.process, panel1);
                     try
                     {
                         if (!before2014) hwpA.axHwpCtrl1.XHwpWindows.Active_XHwpWindow.WindowStyle = 0xfffffffe; //hwpframe offff
@@ -593,14 +593,14 @@ namespace AutoReport
         }
         private static void axHwpCtrl1_auto_make_sub(ref hwpAuto hwpA, Panel panel1)
         {
-            if (clsWin.axHwpCtrl1_auto_isNull(hwpA.processId))
+            if (clsWin.axHwpCtrl1_auto_isNull(hwpA.process))
             {
                 hwpA.axHwpCtrl1 = null;
-                hwpA.processId = initHwpByProcessid(ref hwpA, panel1);
+                hwpA.process = initHwpByProcessid(ref hwpA, panel1);
             }
             else
             {
-                moveWin0(hwpA.intPtr, hwpA.processId, panel1);
+                moveWin0(hwpA.intPtr, hwpA.process, panel1);
             }
         }
         /// <summary>
@@ -822,9 +822,9 @@ namespace AutoReport
             }
             catch { }
             Application.DoEvents();
-            if (hwp.processId != null)
+            if (hwp.process != null)
             {
-                moveWin0(hwp.intPtr, hwp.processId, panel1);
+                moveWin0(hwp.intPtr, hwp.process, panel1);
                 Application.DoEvents();
             }
             try
@@ -847,7 +847,7 @@ namespace AutoReport
             }
             catch { }
             Application.DoEvents();
-            if (hwp.processId != null)
+            if (hwp.process != null)
             {
                 moveHwpToPanel(hwp, panel1);
                 Application.DoEvents();
