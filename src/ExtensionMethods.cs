@@ -124,7 +124,7 @@ namespace AutoReport
                                        string.Format("{0}{1}", clsCommon.GetRandomId(), velvetixClass.clsMDef.HwpExt));
                     // Each control is saved under its own random name, then copied to its target
                     // name before all files are sent in one request.
-                    axHwpCTRL.SaveAs(System.IO.Path.Combine(path));
+                    axHwpCTRL.SaveAs(path);
                     System.IO.FileInfo inf = new System.IO.FileInfo(path);
                     inf.CopyTo(path1, true);
                     files[i] = path1;
@@ -148,7 +148,7 @@ namespace AutoReport
                 string path =
                System.IO.Path.Combine(velvetixClass.clsMDef.TmpPath,
                                    string.Format("{0}{1}", clsCommon.GetRandomId(), velvetixClass.clsMDef.HwpExt));
-                axHwpCTRL.SaveAs(System.IO.Path.Combine(path));
+                axHwpCTRL.SaveAs(path);
                 System.IO.FileInfo inf = new System.IO.FileInfo(path);
                 inf.CopyTo(path1, true);
                 string[] files = new string[] { path1 };

@@ -1,6 +1,5 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using HwpObjectLib;
 using velvetixClass;
 using System;
@@ -1348,7 +1347,7 @@ namespace AutoReport
                     Match ma = Regex.Match(sText, sPattern, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
                     if (ma.Success)
                     {
-                        sUrl = ma.Value.ToString();
+                        sUrl = ma.Value;
                         sUrl = sUrl.Replace("flSeq=", "");
                         sUrl = sUrl.Replace("&", "");
                         string url1 = string.Format("{0}/{1}/{2}/{3}/{4}", _ImageUrl, _sfolder, _LawsId, _startdt, sUrl + ".png");
@@ -1732,7 +1731,7 @@ namespace AutoReport
 
                     for (XmlNode RN = _dt.FirstChild; RN != null; RN = RN.NextSibling)
                     {
-                        SContent = RN.InnerText.Trim(); ;
+                        SContent = RN.InnerText.Trim();
                         if (SContent != string.Empty)
                         {
                             _axHwpMain_pos = prtHang(SContent, -1);
@@ -3137,11 +3136,11 @@ namespace AutoReport
                 // The titled article form comes first, so "제3조(목적) …" gives "제3조(목적)"; chapter
                 // headings are tested last.
                 if (ma2.Success)
-                    result = ma2.Value.ToString();
+                    result = ma2.Value;
                 else if (ma2X.Success)
-                    result = ma2X.Value.ToString();
+                    result = ma2X.Value;
                 else if (ma1.Success)
-                    result = ma1.Value.ToString();
+                    result = ma1.Value;
                 else
                     result = sLine; // 부칙, 별표 등은 그대로
             }
@@ -3273,8 +3272,7 @@ namespace AutoReport
                         nSI = clsCommon.FindArrayIndex(sTag, sContcd);
                         if (sLineSum.Length > 1)
                         {
-                            string tt = makeNewLineSum(_sprevContNO, sLineSum);
-                            xw.WriteElementString("cont", tt);
+                            xw.WriteElementString("cont", makeNewLineSum(_sprevContNO, sLineSum));
                             sLineSum = "";
                         }
 
@@ -3311,8 +3309,7 @@ namespace AutoReport
 
                 if (sLineSum.Length >= 1)
                 {
-                    string tt = makeNewLineSum(_sprevContNO, sLineSum);
-                    xw.WriteElementString("cont", tt);
+                    xw.WriteElementString("cont", makeNewLineSum(_sprevContNO, sLineSum));
                     sLineSum = "";
                 }
 
@@ -3326,8 +3323,7 @@ namespace AutoReport
                 mStream.Position = 0;
 
                 StreamReader sr = new StreamReader(mStream);
-                string s = sr.ReadToEnd();
-                sXml = s;
+                sXml = sr.ReadToEnd();
 
                 xw.Close();
                 sr.Close();

@@ -106,9 +106,9 @@ namespace AutoReport
             // save are disabled.
             if (this._write != "1")
             {
-                // Path.Combine with a single element returns _file as given, so here it is opened
-                // without the ServerFilePath prefix that refresh adds.
-                this.hwp1.axHwpCtrl1.OpenServerHwp(Path.Combine(new string[] { this._file }));
+                // Here _file is opened as given, without the ServerFilePath prefix that refresh
+                // adds.
+                this.hwp1.axHwpCtrl1.OpenServerHwp(this._file);
                 this.buttonItem_refresh.Enabled = false;
                 this.buttonItem_saveToServer.Enabled = false;
                 clsExtMHwp.MoveFirstPage(this.hwp1.axHwpCtrl1);

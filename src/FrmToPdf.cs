@@ -91,11 +91,10 @@ namespace AutoReport
                     // folder, so two URLs ending in the same name do not overwrite each other.
                     string[] partUrl = xnd.InnerText.Trim().Split('/');
                     Array.Reverse(partUrl);
-                    string hwpFile = Path.Combine(clsMDef.TmpPath, n.ToString(), string.Format("{0}", partUrl[0]));
+                    string hwpFile = Path.Combine(clsMDef.TmpPath, n.ToString(), partUrl[0]);
                     Directory.CreateDirectory(Path.GetDirectoryName(hwpFile));
                     if (clsMCommon.FileDownLoadToPc(xnd.InnerText, hwpFile, false))
                     {
-                        FileInfo fi = new FileInfo(hwpFile);
                         // Only the trailing extension is swapped, so "a.hwp.hwp" becomes "a.hwp.pdf".
                         string pdfFile = Path.ChangeExtension(hwpFile, ".pdf");
                         if (hwpCtrl.open(hwpFile))

@@ -49,8 +49,7 @@ namespace AutoReport
                 // it looks up, before any other tag is read from it.
                 if (sqlitedownfile != string.Empty)
                 {
-                    var ttt = clsCommon.Get_TB_LM_ALLDOWN_Value(sqlitedownfile);
-                    clsDef.metaXml = clsDef.metaXml.Replace(sqlitedownfile, ttt);
+                    clsDef.metaXml = clsDef.metaXml.Replace(sqlitedownfile, clsCommon.Get_TB_LM_ALLDOWN_Value(sqlitedownfile));
                 }
 
                 var hwpFileUrls = clsMXml.GetValueFromXml(clsDef.metaXml, "HwpFileUrls", true);

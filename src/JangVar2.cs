@@ -180,9 +180,6 @@ namespace AutoReport
                 else
                     clsMDef.HWPX = false;
 
-                if (clsDef.SubJob != "FrmHtmlToHwp")
-                {
-                }
                 UpdateLKRMS();
                 updateLKRMS6();  //lkrms6
 

@@ -25,7 +25,7 @@ namespace AutoReport
             string sFile = string.Empty;
             try
             {
-                string sD = DateTime.Now.ToShortDateString().ToString();
+                string sD = DateTime.Now.ToShortDateString();
                 string sPath = clsMDef.logPath;
                 if (!Directory.Exists(sPath))
                     Directory.CreateDirectory(sPath);
@@ -148,7 +148,7 @@ namespace AutoReport
                     XmlNode xFirstChild = x.SelectSingleNode(elem);
                     if (xFirstChild != null && xFirstChild.FirstChild != null)
                     {
-                        sData = xFirstChild.FirstChild.InnerText.ToString();
+                        sData = xFirstChild.FirstChild.InnerText;
                     }
                 }
                 clsMCommon.LogWrite("getDataFromDB(string sql, string id, string elem) 치환전 sData\r" + sData, clsMDef.logFile);
@@ -476,7 +476,6 @@ namespace AutoReport
                 if(sf.ShowDialog() == DialogResult.OK)
                 {
                     string fn = sf.FileName;
-                    FileInfo fileFnInfo = new FileInfo(fn);
                     ret = fn;
                 }
                 else
@@ -500,7 +499,6 @@ namespace AutoReport
                 if (of.ShowDialog() == DialogResult.OK)
                 {
                     string fn = of.FileName;
-                    FileInfo fileFnInfo = new FileInfo(fn);
                     ret = fn;
                 }
                 else
