@@ -764,7 +764,7 @@ namespace AutoReport
                 }
 
 
-                int nStyle = 2;
+                int nStyle = NJo;
 
                 #region 조문정보 출력
 
@@ -2045,7 +2045,7 @@ namespace AutoReport
                 bool _lawTree = true;
                 bool isC = false; // 조문 유무
 
-                int nStyle = 2;
+                int nStyle = NJo;
 
                 #region 조문정보 출력
 
@@ -2366,7 +2366,7 @@ namespace AutoReport
                     _lawTree = true;
                 }
                 bool isC = false; // 조문 유무
-                int nStyle = 2;
+                int nStyle = NJo;
 
                 #region 조문정보 출력
 
